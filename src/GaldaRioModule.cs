@@ -59,9 +59,8 @@ namespace RaltaLia.Instruments.GaldaRio
 
         public virtual int Initialize()
         {
-            // The form is added to Controls, but the moduleForm field is not assigned here.
-            // SettingsPanel and Settings8960Panel read that field.
-            Controls.Add(new GaldaRioModuleForm(mParentWindow));
+            moduleForm = new GaldaRioModuleForm(mParentWindow);
+            Controls.Add(moduleForm);
             return 0;
         }
 

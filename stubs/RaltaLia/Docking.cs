@@ -1,0 +1,990 @@
+// Stand-in for the docking library (namespace WeifenLuo.WinFormsUI.Docking) with the vendor's
+// additions (DockContent.OnTranslate and mHelpProvider, DockPanel.DockTabStatus*): plain docking
+// only. A content shown in a DockPanel becomes a non-top-level child docked by its state:
+// Document fills, DockRight / DockBottom dock to that side (stacked when several), and
+// DockRightAutoHide collapses to a tab in a thin strip at the right that opens on click. No
+// floating, no dragging, no tabs; the skin only holds its values. Written from its callers in
+// src/; not the library's code.
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using RaltaLia.Localization;
+
+namespace WeifenLuo.WinFormsUI.Docking
+{
+    #region Enums
+    /// <summary>
+    /// Where a content is docked.
+    /// </summary>
+    public enum DockState
+    {
+        Unknown = 0,
+        DockRightAutoHide = 5,
+        Document = 6,
+        DockBottom = 9,
+        DockRight = 10,
+        Hidden = 11
+    }
+
+    /// <summary>
+    /// Where a content may be docked (held only).
+    /// </summary>
+    [Flags]
+    public enum DockAreas
+    {
+        Float = 1,
+        DockLeft = 2,
+        DockRight = 4,
+        DockTop = 8,
+        DockBottom = 16,
+        Document = 32
+    }
+
+    /// <summary>
+    /// How documents are shown (held only: documents always fill, the last shown on top).
+    /// </summary>
+    public enum DocumentStyle
+    {
+        DockingSdi = 2
+    }
+    #endregion
+
+    #region DockContent
+    /// <summary>
+    /// A form that can be docked in a <see cref="DockPanel"/>. Translated when it loads.
+    /// </summary>
+    public class DockContent : Form
+    {
+        #region Fields
+        /// <summary>
+        /// The content's help provider (created here, so the designer code can use it).
+        /// </summary>
+        protected HelpProvider mHelpProvider;
+
+        private DockPanel dockPanel;
+        private DockState visibleState = DockState.Unknown;
+        private bool isHidden = true;
+        private bool closeButton = true;
+        #endregion
+
+        public DockContent()
+        {
+            mHelpProvider = new HelpProvider();
+            DockAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight
+                | DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
+            ShowHint = DockState.Unknown;
+            AllowEndUserDocking = true;
+        }
+
+        #region Properties
+        /// <summary>
+        /// Held only (no dragging here).
+        /// </summary>
+        public bool AllowEndUserDocking { get; set; }
+
+        /// <summary>
+        /// Whether the docked content's caption has a close (hide) button.
+        /// </summary>
+        public bool CloseButton
+        {
+            get { return closeButton; }
+            set
+            {
+                closeButton = value;
+                if (dockPanel != null)
+                {
+                    dockPanel.RefreshContent(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Held only: every state is accepted.
+        /// </summary>
+        public DockAreas DockAreas { get; set; }
+
+        /// <summary>
+        /// The state <see cref="Show()"/> uses when the content has no state yet.
+        /// </summary>
+        public DockState ShowHint { get; set; }
+
+        /// <summary>
+        /// Hidden while hidden in its panel; else where it is docked (Unknown before it is
+        /// shown). Setting a state re-docks and shows the content; Hidden hides it.
+        /// </summary>
+        public DockState DockState
+        {
+            get { return dockPanel != null && isHidden ? DockState.Hidden : visibleState; }
+            set
+            {
+                if (value == DockState.Hidden)
+                {
+                    Hide();
+                    return;
+                }
+                if (value == DockState.Unknown)
+                {
+                    return;
+                }
+                visibleState = value;
+                if (dockPanel != null)
+                {
+                    isHidden = false;
+                    dockPanel.RefreshContent(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when the content is hidden (or was never shown).
+        /// </summary>
+        public bool IsHidden
+        {
+            get { return dockPanel == null ? !Visible : isHidden; }
+        }
+
+        internal DockState VisibleState
+        {
+            get { return visibleState; }
+        }
+
+        internal bool HiddenInPanel
+        {
+            get { return isHidden; }
+        }
+        #endregion
+
+        #region Public Methods
+        /// <summary>
+        /// Docks the content in <paramref name="dockPanel"/> by <paramref name="dockState"/>
+        /// (Unknown: the ShowHint, else Document) and shows it.
+        /// </summary>
+        public void Show(DockPanel dockPanel, DockState dockState)
+        {
+            if (dockPanel == null)
+            {
+                throw new ArgumentNullException("dockPanel");
+            }
+            if (dockState == DockState.Unknown)
+            {
+                dockState = ShowHint == DockState.Unknown || ShowHint == DockState.Hidden ? DockState.Document : ShowHint;
+            }
+            if (this.dockPanel != null && this.dockPanel != dockPanel)
+            {
+                this.dockPanel.RemoveContent(this);
+            }
+            this.dockPanel = dockPanel;
+            if (dockState == DockState.Hidden)
+            {
+                isHidden = true;
+            }
+            else
+            {
+                visibleState = dockState;
+                isHidden = false;
+            }
+            dockPanel.AddContent(this);
+            dockPanel.RefreshContent(this);
+        }
+
+        /// <summary>
+        /// Shows the content again where it was docked (a top-level window when it never was).
+        /// </summary>
+        public new void Show()
+        {
+            if (dockPanel == null)
+            {
+                base.Show();
+                return;
+            }
+            if (visibleState == DockState.Unknown)
+            {
+                visibleState = ShowHint == DockState.Unknown || ShowHint == DockState.Hidden ? DockState.Document : ShowHint;
+            }
+            isHidden = false;
+            dockPanel.RefreshContent(this);
+        }
+
+        /// <summary>
+        /// Hides the content, keeping where it is docked.
+        /// </summary>
+        public new void Hide()
+        {
+            if (dockPanel == null)
+            {
+                base.Hide();
+                return;
+            }
+            isHidden = true;
+            dockPanel.RefreshContent(this);
+        }
+
+        /// <summary>
+        /// Shows the content and brings it to the front of its area (an auto-hide content opens).
+        /// </summary>
+        public new void Activate()
+        {
+            if (dockPanel == null)
+            {
+                base.Activate();
+                return;
+            }
+            isHidden = false;
+            if (visibleState == DockState.DockRightAutoHide)
+            {
+                dockPanel.ActiveAutoHideContent = this;
+            }
+            dockPanel.RefreshContent(this);
+        }
+
+        /// <summary>
+        /// Called by LVLanguage.Translate (when the content loads and when the language changes).
+        /// </summary>
+        public virtual void OnTranslate(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+        #region Protected Methods
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            LVLanguage.Translate(this);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                LVLanguage.Forget(this);
+                if (dockPanel != null)
+                {
+                    DockPanel panel = dockPanel;
+                    dockPanel = null;
+                    panel.RemoveContent(this);
+                }
+                mHelpProvider.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+    }
+    #endregion
+
+    #region DockPanel
+    /// <summary>
+    /// A panel holding docked contents: an auto-hide strip at the right edge, the right area
+    /// (with a splitter), the bottom area (with a splitter) and the document area filling the
+    /// rest; an opened auto-hide content slides over the document from the right.
+    /// </summary>
+    public class DockPanel : Panel
+    {
+        #region Fields
+        private const double DefaultPortion = 0.25;
+
+        private readonly List<DockContent> contents = new List<DockContent>();
+        private readonly Dictionary<DockContent, DockPane> panes = new Dictionary<DockContent, DockPane>();
+        private readonly DockArea documentArea;
+        private readonly DockArea rightArea;
+        private readonly DockArea bottomArea;
+        private readonly DockArea flyout;
+        private readonly Splitter rightSplitter;
+        private readonly Splitter bottomSplitter;
+        private readonly AutoHideStrip autoHideStrip;
+        private DockContent activeAutoHideContent;
+        private double dockRightPortion = DefaultPortion;
+        private double dockBottomPortion = DefaultPortion;
+        private Color dockBackColor = SystemColors.Control;
+        #endregion
+
+        public DockPanel()
+        {
+            documentArea = new DockArea(this, DockAreaKind.Document);
+            documentArea.Dock = DockStyle.Fill;
+            rightArea = new DockArea(this, DockAreaKind.Right);
+            rightArea.Dock = DockStyle.Right;
+            bottomArea = new DockArea(this, DockAreaKind.Bottom);
+            bottomArea.Dock = DockStyle.Bottom;
+            flyout = new DockArea(this, DockAreaKind.Flyout);
+            flyout.BorderStyle = BorderStyle.FixedSingle;
+            rightSplitter = new Splitter();
+            rightSplitter.Dock = DockStyle.Right;
+            rightSplitter.SplitterMoved += OnRightSplitterMoved;
+            bottomSplitter = new Splitter();
+            bottomSplitter.Dock = DockStyle.Bottom;
+            bottomSplitter.SplitterMoved += OnBottomSplitterMoved;
+            autoHideStrip = new AutoHideStrip(this);
+            autoHideStrip.Dock = DockStyle.Right;
+
+            // Docking lays out the last added first: the strip is outermost, the document last.
+            Controls.Add(flyout);
+            Controls.Add(documentArea);
+            Controls.Add(bottomSplitter);
+            Controls.Add(bottomArea);
+            Controls.Add(rightSplitter);
+            Controls.Add(rightArea);
+            Controls.Add(autoHideStrip);
+
+            DockTabStatusDocument = true;
+            DockTabStatusToolWindow = true;
+            DocumentStyle = DocumentStyle.DockingSdi;
+            Skin = new DockPanelSkin();
+            UpdateAreas();
+        }
+
+        #region Properties
+        /// <summary>
+        /// The auto-hide content opened over the document (null: none). Setting a content of
+        /// this panel opens it, null closes the open one.
+        /// </summary>
+        public DockContent ActiveAutoHideContent
+        {
+            get { return activeAutoHideContent; }
+            set
+            {
+                if (value != null && !panes.ContainsKey(value))
+                {
+                    throw new InvalidOperationException("The content is not in this panel.");
+                }
+                activeAutoHideContent = value;
+                UpdateAreas();
+            }
+        }
+
+        /// <summary>
+        /// The background of the areas.
+        /// </summary>
+        public Color DockBackColor
+        {
+            get { return dockBackColor; }
+            set
+            {
+                dockBackColor = value;
+                documentArea.BackColor = value;
+                rightArea.BackColor = value;
+                bottomArea.BackColor = value;
+            }
+        }
+
+        /// <summary>
+        /// Held only (documents have no tab strip here).
+        /// </summary>
+        public bool DockTabStatusDocument { get; set; }
+
+        /// <summary>
+        /// Held only (tool windows have no tab strip here).
+        /// </summary>
+        public bool DockTabStatusToolWindow { get; set; }
+
+        /// <summary>
+        /// Held only.
+        /// </summary>
+        public DocumentStyle DocumentStyle { get; set; }
+
+        /// <summary>
+        /// Held only.
+        /// </summary>
+        public DockPanelSkin Skin { get; set; }
+
+        /// <summary>
+        /// The width of the right area: above 1 a width in pixels, else a part of the panel's
+        /// width. Also the width of an opened auto-hide content.
+        /// </summary>
+        public double DockRightPortion
+        {
+            get { return dockRightPortion; }
+            set
+            {
+                if (value <= 0)
+                {
+                    throw new ArgumentOutOfRangeException("value", value, "The portion must be above 0.");
+                }
+                dockRightPortion = value;
+                ApplyPortions();
+                UpdateAreas();
+            }
+        }
+        #endregion
+
+        #region Internal Methods
+        internal void AddContent(DockContent content)
+        {
+            if (panes.ContainsKey(content))
+            {
+                return;
+            }
+            content.TopLevel = false;
+            content.FormBorderStyle = FormBorderStyle.None;
+            content.Dock = DockStyle.Fill;
+            DockPane pane = new DockPane(this, content);
+            panes.Add(content, pane);
+            contents.Add(content);
+            content.TextChanged += OnContentTextChanged;
+        }
+
+        internal void RemoveContent(DockContent content)
+        {
+            DockPane pane;
+            if (!panes.TryGetValue(content, out pane))
+            {
+                return;
+            }
+            content.TextChanged -= OnContentTextChanged;
+            panes.Remove(content);
+            contents.Remove(content);
+            if (activeAutoHideContent == content)
+            {
+                activeAutoHideContent = null;
+            }
+            if (!content.IsDisposed && pane.Controls.Contains(content))
+            {
+                pane.Controls.Remove(content);
+            }
+            if (pane.Parent != null)
+            {
+                pane.Parent.Controls.Remove(pane);
+            }
+            pane.Dispose();
+            UpdateAreas();
+        }
+
+        /// <summary>
+        /// Puts a content where its state says and brings it to the front of its area.
+        /// </summary>
+        internal void RefreshContent(DockContent content)
+        {
+            DockPane pane;
+            if (!panes.TryGetValue(content, out pane))
+            {
+                return;
+            }
+            if (content.HiddenInPanel || content.VisibleState != DockState.DockRightAutoHide)
+            {
+                if (activeAutoHideContent == content)
+                {
+                    activeAutoHideContent = null;
+                }
+            }
+            UpdateAreas();
+            pane.BringToFront();
+            pane.Caption.Invalidate();
+        }
+
+        /// <summary>
+        /// The contents in the order they were added.
+        /// </summary>
+        internal List<DockContent> Contents
+        {
+            get { return contents; }
+        }
+
+        internal DockPane GetPane(DockContent content)
+        {
+            DockPane pane;
+            return panes.TryGetValue(content, out pane) ? pane : null;
+        }
+
+        /// <summary>
+        /// Opens or closes an auto-hide content (its strip tab was clicked).
+        /// </summary>
+        internal void ToggleAutoHide(DockContent content)
+        {
+            ActiveAutoHideContent = activeAutoHideContent == content ? null : content;
+        }
+        #endregion
+
+        #region Protected Methods
+        protected override void OnResize(EventArgs eventargs)
+        {
+            ApplyPortions();
+            base.OnResize(eventargs);
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            PlaceFlyout();
+        }
+        #endregion
+
+        #region Private Methods
+        /// <summary>
+        /// Moves every pane to its area and shows the areas that have shown panes.
+        /// </summary>
+        private void UpdateAreas()
+        {
+            SuspendLayout();
+            bool right = false, bottom = false, document = false, autoHide = false;
+            foreach (DockContent content in contents)
+            {
+                DockPane pane = panes[content];
+                DockState state = content.VisibleState;
+                DockArea area = AreaOf(state);
+                if (pane.Parent != area)
+                {
+                    area.Controls.Add(pane);
+                }
+                pane.Caption.Visible = state != DockState.Document;
+                bool shown = !content.HiddenInPanel;
+                if (state == DockState.DockRightAutoHide)
+                {
+                    autoHide |= shown;
+                    shown &= content == activeAutoHideContent;
+                }
+                pane.Shown = shown;
+                pane.Visible = shown;
+                if (!content.HiddenInPanel && !content.Visible)
+                {
+                    content.Visible = true;
+                }
+                right |= shown && area == rightArea;
+                bottom |= shown && area == bottomArea;
+                document |= shown && area == documentArea;
+            }
+            if (activeAutoHideContent != null && (activeAutoHideContent.HiddenInPanel
+                || activeAutoHideContent.VisibleState != DockState.DockRightAutoHide))
+            {
+                activeAutoHideContent = null;
+            }
+            rightArea.Visible = right;
+            rightSplitter.Visible = right;
+            bottomArea.Visible = bottom;
+            bottomSplitter.Visible = bottom;
+            autoHideStrip.Visible = autoHide;
+            flyout.Visible = activeAutoHideContent != null;
+            ApplyPortions();
+            ResumeLayout(true);
+            PlaceFlyout();
+            documentArea.PerformLayout();
+            rightArea.PerformLayout();
+            bottomArea.PerformLayout();
+            flyout.PerformLayout();
+            if (Environment.GetEnvironmentVariable("FLYFIX") == "1") flyout.Invalidate(true);
+            if (Environment.GetEnvironmentVariable("FLYFIX") == "2") foreach (Control c in flyout.Controls) { if (c.Visible) { c.Hide(); c.Show(); } }
+            autoHideStrip.Invalidate();
+        }
+
+        private DockArea AreaOf(DockState state)
+        {
+            switch (state)
+            {
+                case DockState.DockRight:
+                    return rightArea;
+                case DockState.DockBottom:
+                    return bottomArea;
+                case DockState.DockRightAutoHide:
+                    return flyout;
+                default:
+                    return documentArea;
+            }
+        }
+
+        private int RightWidth()
+        {
+            int width = dockRightPortion > 1 ? (int)dockRightPortion : (int)(ClientSize.Width * dockRightPortion);
+            return Math.Max(20, Math.Min(width, Math.Max(20, ClientSize.Width - 40)));
+        }
+
+        private int BottomHeight()
+        {
+            int height = dockBottomPortion > 1 ? (int)dockBottomPortion : (int)(ClientSize.Height * dockBottomPortion);
+            return Math.Max(20, Math.Min(height, Math.Max(20, ClientSize.Height - 40)));
+        }
+
+        private void ApplyPortions()
+        {
+            if (rightArea == null)
+            {
+                return;
+            }
+            rightArea.Width = RightWidth();
+            bottomArea.Height = BottomHeight();
+        }
+
+        /// <summary>
+        /// An opened auto-hide content covers the right of the document area, beside the strip.
+        /// </summary>
+        private void PlaceFlyout()
+        {
+            if (flyout == null || !flyout.Visible)
+            {
+                return;
+            }
+            int strip = autoHideStrip.Visible ? autoHideStrip.Width : 0;
+            int width = RightWidth();
+            flyout.Bounds = new Rectangle(ClientSize.Width - strip - width, 0, width, ClientSize.Height);
+            flyout.BringToFront();
+        }
+
+        private void OnRightSplitterMoved(object sender, SplitterEventArgs e)
+        {
+            dockRightPortion = dockRightPortion > 1 || ClientSize.Width == 0
+                ? rightArea.Width : (double)rightArea.Width / ClientSize.Width;
+        }
+
+        private void OnBottomSplitterMoved(object sender, SplitterEventArgs e)
+        {
+            dockBottomPortion = dockBottomPortion > 1 || ClientSize.Height == 0
+                ? bottomArea.Height : (double)bottomArea.Height / ClientSize.Height;
+        }
+
+        private void OnContentTextChanged(object sender, EventArgs e)
+        {
+            DockPane pane = GetPane((DockContent)sender);
+            if (pane != null)
+            {
+                pane.Caption.Invalidate();
+            }
+            autoHideStrip.Invalidate();
+        }
+        #endregion
+    }
+    #endregion
+
+    #region Panel parts (internal)
+    internal enum DockAreaKind
+    {
+        Document,
+        Right,
+        Bottom,
+        Flyout
+    }
+
+    /// <summary>
+    /// One area of a DockPanel. Documents and the flyout give each shown pane the whole area
+    /// (the last shown on top); the right area stacks its panes, the bottom area sets them side
+    /// by side.
+    /// </summary>
+    internal sealed class DockArea : Panel
+    {
+        private readonly DockPanel owner;
+        private readonly DockAreaKind kind;
+
+        public DockArea(DockPanel owner, DockAreaKind kind)
+        {
+            this.owner = owner;
+            this.kind = kind;
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            List<DockPane> shown = new List<DockPane>();
+            foreach (DockContent content in owner.Contents)
+            {
+                DockPane pane = owner.GetPane(content);
+                if (pane != null && pane.Parent == this && pane.Shown)
+                {
+                    shown.Add(pane);
+                }
+            }
+            Rectangle area = DisplayRectangle;
+            if (kind == DockAreaKind.Document || kind == DockAreaKind.Flyout || shown.Count <= 1)
+            {
+                foreach (DockPane pane in shown)
+                {
+                    pane.Bounds = area;
+                }
+                return;
+            }
+            int n = shown.Count;
+            for (int i = 0; i < n; i++)
+            {
+                if (kind == DockAreaKind.Right)
+                {
+                    int h = area.Height / n;
+                    shown[i].Bounds = new Rectangle(area.X, area.Y + i * h, area.Width, i == n - 1 ? area.Height - i * h : h);
+                }
+                else
+                {
+                    int w = area.Width / n;
+                    shown[i].Bounds = new Rectangle(area.X + i * w, area.Y, i == n - 1 ? area.Width - i * w : w, area.Height);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The holder of one content: a caption (for tool windows) above the content.
+    /// </summary>
+    internal sealed class DockPane : Panel
+    {
+        public DockPane(DockPanel owner, DockContent content)
+        {
+            Content = content;
+            Caption = new PaneCaption(owner, content);
+            Caption.Dock = DockStyle.Top;
+            // The content first, so the caption is laid out before it.
+            Controls.Add(content);
+            Controls.Add(Caption);
+        }
+
+        public DockContent Content { get; private set; }
+
+        public PaneCaption Caption { get; private set; }
+
+        /// <summary>
+        /// Whether the pane is shown (Control.Visible also depends on the parents).
+        /// </summary>
+        public bool Shown { get; set; }
+    }
+
+    /// <summary>
+    /// A tool window's caption: its title and, when the content has CloseButton, a close (hide)
+    /// button; clicking an opened auto-hide caption closes it.
+    /// </summary>
+    internal sealed class PaneCaption : Control
+    {
+        private const int ButtonWidth = 18;
+        private readonly DockPanel owner;
+        private readonly DockContent content;
+
+        public PaneCaption(DockPanel owner, DockContent content)
+        {
+            this.owner = owner;
+            this.content = content;
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
+                | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            Height = Font.Height + 6;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            Rectangle r = ClientRectangle;
+            using (LinearGradientBrush brush = new LinearGradientBrush(r, SystemColors.GradientActiveCaption, SystemColors.ActiveCaption, LinearGradientMode.Vertical))
+            {
+                g.FillRectangle(brush, r);
+            }
+            Rectangle text = new Rectangle(r.X + 4, r.Y, r.Width - 8 - (content.CloseButton ? ButtonWidth : 0), r.Height);
+            TextRenderer.DrawText(g, content.Text, Font, text, SystemColors.ActiveCaptionText,
+                TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+            if (content.CloseButton)
+            {
+                Rectangle button = CloseButtonBounds();
+                using (Pen pen = new Pen(SystemColors.ActiveCaptionText, 1.5F))
+                {
+                    int m = 5;
+                    g.DrawLine(pen, button.Left + m, button.Top + m, button.Right - m, button.Bottom - m);
+                    g.DrawLine(pen, button.Left + m, button.Bottom - m, button.Right - m, button.Top + m);
+                }
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Button != MouseButtons.Left)
+            {
+                return;
+            }
+            if (content.CloseButton && CloseButtonBounds().Contains(e.Location))
+            {
+                content.Hide();
+            }
+            else if (owner.ActiveAutoHideContent == content)
+            {
+                owner.ActiveAutoHideContent = null;
+            }
+        }
+
+        private Rectangle CloseButtonBounds()
+        {
+            return new Rectangle(ClientSize.Width - ButtonWidth - 2, (ClientSize.Height - ButtonWidth) / 2, ButtonWidth, ButtonWidth);
+        }
+    }
+
+    /// <summary>
+    /// The thin strip of auto-hide contents: one vertical tab each; a click opens or closes it.
+    /// </summary>
+    internal sealed class AutoHideStrip : Control
+    {
+        private readonly DockPanel owner;
+
+        public AutoHideStrip(DockPanel owner)
+        {
+            this.owner = owner;
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
+                | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            Width = Font.Height + 8;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            g.Clear(SystemColors.ControlLight);
+            foreach (KeyValuePair<DockContent, Rectangle> tab in GetTabs(g))
+            {
+                Rectangle r = tab.Value;
+                bool open = owner.ActiveAutoHideContent == tab.Key;
+                g.FillRectangle(open ? SystemBrushes.ControlLightLight : SystemBrushes.Control, r);
+                g.DrawRectangle(SystemPens.ControlDark, r);
+                GraphicsState saved = g.Save();
+                g.TranslateTransform(r.Left + (r.Width + Font.Height) / 2F - 1, r.Top + 6);
+                g.RotateTransform(90F);
+                using (Brush brush = new SolidBrush(SystemColors.ControlText))
+                {
+                    g.DrawString(tab.Key.Text, Font, brush, 0, 0);
+                }
+                g.Restore(saved);
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            using (Graphics g = CreateGraphics())
+            {
+                foreach (KeyValuePair<DockContent, Rectangle> tab in GetTabs(g))
+                {
+                    if (tab.Value.Contains(e.Location))
+                    {
+                        owner.ToggleAutoHide(tab.Key);
+                        return;
+                    }
+                }
+            }
+        }
+
+        private List<KeyValuePair<DockContent, Rectangle>> GetTabs(Graphics g)
+        {
+            List<KeyValuePair<DockContent, Rectangle>> tabs = new List<KeyValuePair<DockContent, Rectangle>>();
+            int top = 2;
+            foreach (DockContent content in owner.Contents)
+            {
+                if (content.VisibleState != DockState.DockRightAutoHide || content.HiddenInPanel)
+                {
+                    continue;
+                }
+                int length = (int)g.MeasureString(content.Text ?? "", Font).Width + 12;
+                Rectangle r = new Rectangle(1, top, ClientSize.Width - 3, Math.Max(length, 30));
+                tabs.Add(new KeyValuePair<DockContent, Rectangle>(content, r));
+                top = r.Bottom + 4;
+            }
+            return tabs;
+        }
+    }
+    #endregion
+
+    #region Skin (held only)
+    /// <summary>
+    /// The look of a DockPanel (held only).
+    /// </summary>
+    public class DockPanelSkin
+    {
+        public DockPanelSkin()
+        {
+            AutoHideStripSkin = new AutoHideStripSkin();
+            DockPaneStripSkin = new DockPaneStripSkin();
+        }
+
+        public AutoHideStripSkin AutoHideStripSkin { get; set; }
+
+        public DockPaneStripSkin DockPaneStripSkin { get; set; }
+    }
+
+    /// <summary>
+    /// The look of the auto-hide strip (held only).
+    /// </summary>
+    public class AutoHideStripSkin
+    {
+        public AutoHideStripSkin()
+        {
+            DockStripGradient = new DockPanelGradient();
+            TabGradient = new TabGradient();
+        }
+
+        public DockPanelGradient DockStripGradient { get; set; }
+
+        public TabGradient TabGradient { get; set; }
+    }
+
+    /// <summary>
+    /// The look of the pane strips (held only).
+    /// </summary>
+    public class DockPaneStripSkin
+    {
+        public DockPaneStripSkin()
+        {
+            DocumentGradient = new DockPaneStripGradient();
+            ToolWindowGradient = new DockPaneStripToolWindowGradient();
+        }
+
+        public DockPaneStripGradient DocumentGradient { get; set; }
+
+        public DockPaneStripToolWindowGradient ToolWindowGradient { get; set; }
+    }
+
+    /// <summary>
+    /// A gradient (held only).
+    /// </summary>
+    public class DockPanelGradient
+    {
+        public DockPanelGradient()
+        {
+            StartColor = SystemColors.Control;
+            EndColor = SystemColors.Control;
+        }
+
+        public Color StartColor { get; set; }
+
+        public Color EndColor { get; set; }
+    }
+
+    /// <summary>
+    /// A tab's gradient and text colour (held only).
+    /// </summary>
+    public class TabGradient : DockPanelGradient
+    {
+        public TabGradient()
+        {
+            TextColor = SystemColors.ControlText;
+            LinearGradientMode = LinearGradientMode.Horizontal;
+        }
+
+        public Color TextColor { get; set; }
+
+        public LinearGradientMode LinearGradientMode { get; set; }
+    }
+
+    /// <summary>
+    /// The gradients of a document pane strip (held only).
+    /// </summary>
+    public class DockPaneStripGradient
+    {
+        public DockPaneStripGradient()
+        {
+            ActiveTabGradient = new TabGradient();
+            DockStripGradient = new DockPanelGradient();
+            InactiveTabGradient = new TabGradient();
+        }
+
+        public TabGradient ActiveTabGradient { get; set; }
+
+        public DockPanelGradient DockStripGradient { get; set; }
+
+        public TabGradient InactiveTabGradient { get; set; }
+    }
+
+    /// <summary>
+    /// The gradients of a tool window pane strip (held only).
+    /// </summary>
+    public class DockPaneStripToolWindowGradient : DockPaneStripGradient
+    {
+        public DockPaneStripToolWindowGradient()
+        {
+            ActiveCaptionGradient = new TabGradient();
+            InactiveCaptionGradient = new TabGradient();
+        }
+
+        public TabGradient ActiveCaptionGradient { get; set; }
+
+        public TabGradient InactiveCaptionGradient { get; set; }
+    }
+    #endregion
+}

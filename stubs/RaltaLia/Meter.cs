@@ -1,0 +1,572 @@
+// Stand-in for the vendor framework's panel meter (namespace RaltaLia.Windows.Forms): the Meter
+// control, a digital readout, and the LVMeterType / LVMeterFunction / MeterMode / MeterUnits chain
+// that gives its unit. Written from its callers in src/; not the vendor's code.
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RaltaLia.Windows.Forms
+{
+    #region Enums and event types
+    /// <summary>
+    /// The kind of display a unit applies to.
+    /// </summary>
+    public enum DeviceType
+    {
+        Meter,
+        Display,
+        DigitalVirtual
+    }
+
+    /// <summary>
+    /// The state of a meter's display.
+    /// </summary>
+    public enum DisplayState
+    {
+        OK
+    }
+
+    /// <summary>
+    /// Arguments of <see cref="Meter.MeterSettingChanged"/>.
+    /// </summary>
+    public class MeterEventArgs : EventArgs
+    {
+    }
+    #endregion
+
+    #region Meter type chain
+    /// <summary>
+    /// What a meter measures: a named type holding the meter function.
+    /// </summary>
+    public class LVMeterType
+    {
+        private readonly string typeName;
+        private readonly int index;
+        private readonly LVMeterFunction function;
+
+        public LVMeterType(string typeName, int index, LVMeterFunction function)
+        {
+            this.typeName = typeName;
+            this.index = index;
+            this.function = function;
+        }
+
+        internal string TypeName
+        {
+            get { return typeName; }
+        }
+
+        internal int Index
+        {
+            get { return index; }
+        }
+
+        internal LVMeterFunction Function
+        {
+            get { return function; }
+        }
+    }
+
+    /// <summary>
+    /// The functions of a meter type, each with its modes; one is current.
+    /// </summary>
+    public class LVMeterFunction
+    {
+        private readonly List<MeterMode> modes = new List<MeterMode>();
+        private readonly List<string> groups = new List<string>();
+        private readonly List<int> indexes = new List<int>();
+
+        /// <summary>
+        /// Position (in the order added) of the current function.
+        /// </summary>
+        public int CurrentFunctionIndex { get; set; }
+
+        /// <summary>
+        /// The modes of the current function; the first function when the index is out of range;
+        /// null when there is none.
+        /// </summary>
+        internal MeterMode CurrentMode
+        {
+            get
+            {
+                if (modes.Count == 0)
+                {
+                    return null;
+                }
+                int i = CurrentFunctionIndex;
+                return modes[i >= 0 && i < modes.Count ? i : 0];
+            }
+        }
+
+        /// <summary>
+        /// Adds a function: its group label, its index in the group and its modes.
+        /// </summary>
+        protected void AddFunction(string group, int index, MeterMode mode)
+        {
+            if (mode == null)
+            {
+                throw new ArgumentNullException("mode");
+            }
+            groups.Add(group);
+            indexes.Add(index);
+            modes.Add(mode);
+        }
+    }
+
+    /// <summary>
+    /// The modes of a meter function, each with its units. Derived classes add their modes in
+    /// <see cref="InitMode"/>, which they call from their own constructor (this constructor does
+    /// not).
+    /// </summary>
+    public abstract class MeterMode
+    {
+        private static readonly MeterUnits noUnits = new NoUnits();
+        private readonly List<string> names = new List<string>();
+        private readonly List<MeterUnits> units = new List<MeterUnits>();
+        private int defaultIndex;
+
+        protected MeterMode()
+        {
+        }
+
+        /// <summary>
+        /// The selected mode. An index no mode has selects the default mode.
+        /// </summary>
+        public int CurrentModeIndex { get; set; }
+
+        /// <summary>
+        /// The units of the selected mode (an empty set when there is no mode).
+        /// </summary>
+        public MeterUnits CurrentUnits
+        {
+            get
+            {
+                if (units.Count == 0)
+                {
+                    return noUnits;
+                }
+                int i = CurrentModeIndex;
+                return units[i >= 0 && i < units.Count ? i : defaultIndex];
+            }
+        }
+
+        /// <summary>
+        /// Adds the modes (derived classes).
+        /// </summary>
+        protected abstract void InitMode();
+
+        /// <summary>
+        /// Adds a mode with its units; the last one marked default is the default mode.
+        /// </summary>
+        protected void AddMode(string name, MeterUnits units, bool isDefault)
+        {
+            if (units == null)
+            {
+                throw new ArgumentNullException("units");
+            }
+            names.Add(name);
+            this.units.Add(units);
+            if (isDefault)
+            {
+                defaultIndex = this.units.Count - 1;
+            }
+        }
+
+        /// <summary>
+        /// The modes of a meter that has no type.
+        /// </summary>
+        internal sealed class NoModes : MeterMode
+        {
+            protected override void InitMode()
+            {
+            }
+        }
+
+        private sealed class NoUnits : MeterUnits
+        {
+            public override double Convert(double val, int unitFrom, int unitTo)
+            {
+                return val;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The units of a meter mode: one per range and device.
+    /// </summary>
+    public abstract class MeterUnits
+    {
+        private readonly List<string> unitNames = new List<string>();
+        private readonly List<DeviceType> devices = new List<DeviceType>();
+        private readonly List<bool> defaults = new List<bool>();
+
+        protected MeterUnits()
+        {
+        }
+
+        /// <summary>
+        /// The unit shown by the meter: the default unit for <see cref="DeviceType.Meter"/>,
+        /// else the first default unit, else the first unit ("" when there is none).
+        /// </summary>
+        public string CurrentSingleUnit
+        {
+            get
+            {
+                int found = -1;
+                for (int i = 0; i < unitNames.Count; i++)
+                {
+                    if (defaults[i] && devices[i] == DeviceType.Meter)
+                    {
+                        return unitNames[i];
+                    }
+                    if (defaults[i] && found < 0)
+                    {
+                        found = i;
+                    }
+                }
+                if (found < 0 && unitNames.Count > 0)
+                {
+                    found = 0;
+                }
+                return found < 0 ? "" : unitNames[found];
+            }
+        }
+
+        /// <summary>
+        /// Converts a value between two of these units (by their order of addition).
+        /// </summary>
+        public abstract double Convert(double val, int unitFrom, int unitTo);
+
+        /// <summary>
+        /// Adds a unit: its range (full-scale text), name, device and whether it is the default.
+        /// </summary>
+        protected void AddUnit(string range, string unit, DeviceType device, bool isDefault)
+        {
+            unitNames.Add(unit ?? "");
+            devices.Add(device);
+            defaults.Add(isDefault);
+        }
+    }
+    #endregion
+
+    #region Meter
+    /// <summary>
+    /// A digital panel meter: its name, its description, the value formatted with
+    /// <see cref="Precision"/> and the unit of the current mode. Value may be set from any thread.
+    /// </summary>
+    public class Meter : UserControl
+    {
+        #region Nested types
+        /// <summary>
+        /// Ranges of the analog display.
+        /// </summary>
+        public enum Range
+        {
+            RANGE_0__100__2
+        }
+
+        /// <summary>
+        /// Handler of <see cref="MeterSettingChanged"/>.
+        /// </summary>
+        public delegate void MeterSettingChangedHandler(object sender, MeterEventArgs e);
+        #endregion
+
+        #region Fields
+        private readonly MeterMode noModes = new MeterMode.NoModes();
+        private readonly Font nameFont;
+        private readonly Font descriptionFont;
+        private readonly Font unitFont;
+        private bool active = true;
+        private string description = "";
+        private string meterName = "";
+        private string precision = "#0.0";
+        private double digitalValMax = 9999;
+        private double digitalValMin = -9999;
+        private bool clipping;
+        private LVMeterType meterType;
+        private string unit = "";
+        private double value;
+        #endregion
+
+        public Meter()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
+                | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            nameFont = new Font(FontFamily.GenericSansSerif, 8.25F, FontStyle.Bold);
+            descriptionFont = new Font(FontFamily.GenericSansSerif, 7F);
+            unitFont = new Font(FontFamily.GenericSansSerif, 8.25F);
+            Size = new Size(117, 109);
+        }
+
+        #region Events
+        /// <summary>
+        /// Raised when the meter's mode is applied (<see cref="UpdateMode"/>).
+        /// </summary>
+        public event MeterSettingChangedHandler MeterSettingChanged;
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// An inactive meter shows dashes.
+        /// </summary>
+        public bool Active
+        {
+            get { return active; }
+            set { active = value; RequestRepaint(); }
+        }
+
+        public Range AnalogRange { get; set; }
+
+        public double AnalogValue { get; set; }
+
+        /// <summary>
+        /// True: a value outside DigitalValMin..DigitalValMax shows the nearest limit; false: it
+        /// shows "OL".
+        /// </summary>
+        public bool Clipping
+        {
+            get { return clipping; }
+            set { clipping = value; RequestRepaint(); }
+        }
+
+        public string Description
+        {
+            get { return description; }
+            set { description = value ?? ""; RequestRepaint(); }
+        }
+
+        public double DigitalValMax
+        {
+            get { return digitalValMax; }
+            set { digitalValMax = value; RequestRepaint(); }
+        }
+
+        public double DigitalValMin
+        {
+            get { return digitalValMin; }
+            set { digitalValMin = value; RequestRepaint(); }
+        }
+
+        public DisplayState DisplayState { get; set; }
+
+        public DeviceType DisplayType { get; set; }
+
+        public bool IsEditable { get; set; }
+
+        public bool IsMeteringEms { get; set; }
+
+        public string MeterFunction { get; set; }
+
+        public string MeterName
+        {
+            get { return meterName; }
+            set { meterName = value ?? ""; RequestRepaint(); }
+        }
+
+        /// <summary>
+        /// What the meter measures; its current mode gives the unit shown.
+        /// </summary>
+        public LVMeterType MeterType
+        {
+            get { return meterType; }
+            set
+            {
+                meterType = value;
+                unit = Modes.CurrentUnits.CurrentSingleUnit;
+                RequestRepaint();
+            }
+        }
+
+        /// <summary>
+        /// The modes of the meter type's current function (an empty set without a type).
+        /// </summary>
+        public MeterMode Modes
+        {
+            get
+            {
+                MeterMode modes = meterType == null || meterType.Function == null ? null : meterType.Function.CurrentMode;
+                return modes ?? noModes;
+            }
+        }
+
+        /// <summary>
+        /// The number format of the value, as given to double.ToString.
+        /// </summary>
+        public string Precision
+        {
+            get { return precision; }
+            set { precision = value; RequestRepaint(); }
+        }
+
+        /// <summary>
+        /// The value shown. May be set from any thread.
+        /// </summary>
+        public double Value
+        {
+            get { return value; }
+            set
+            {
+                if (this.value != value)
+                {
+                    this.value = value;
+                    RequestRepaint();
+                }
+            }
+        }
+        #endregion
+
+        #region Public Methods
+        /// <summary>
+        /// Applies the selected mode (its unit) and raises <see cref="MeterSettingChanged"/>.
+        /// </summary>
+        public void UpdateMode()
+        {
+            unit = Modes.CurrentUnits.CurrentSingleUnit;
+            RequestRepaint();
+            MeterSettingChangedHandler handler = MeterSettingChanged;
+            if (handler != null)
+            {
+                handler(this, new MeterEventArgs());
+            }
+        }
+        #endregion
+
+        #region Protected Methods
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            Rectangle client = ClientRectangle;
+            Color textColor = Enabled ? ForeColor : SystemColors.GrayText;
+
+            using (Brush textBrush = new SolidBrush(textColor))
+            {
+                // Name, then the description on up to two lines.
+                RectangleF nameRect = new RectangleF(3, 2, client.Width - 6, nameFont.Height);
+                g.DrawString(meterName, nameFont, textBrush, nameRect, Format(StringAlignment.Near, StringAlignment.Near, true));
+                float top = nameRect.Bottom;
+                RectangleF descRect = new RectangleF(3, top, client.Width - 6, descriptionFont.Height * 2 + 2);
+                g.DrawString(description, descriptionFont, textBrush, descRect, Format(StringAlignment.Near, StringAlignment.Near, false));
+
+                // Readout box with the value, the unit below it.
+                float unitHeight = unitFont.Height + 2;
+                RectangleF box = new RectangleF(4, descRect.Bottom + 2, client.Width - 8, client.Height - descRect.Bottom - 4 - unitHeight);
+                if (box.Height < 12)
+                {
+                    box.Height = 12;
+                }
+                g.FillRectangle(Brushes.Black, box);
+                g.DrawRectangle(SystemPens.ControlDark, box.X, box.Y, box.Width, box.Height);
+
+                string text = FormatValue();
+                using (Font valueFont = FitFont(g, text, box))
+                using (Brush valueBrush = new SolidBrush(Enabled ? Color.LimeGreen : Color.DarkGray))
+                {
+                    RectangleF inner = RectangleF.Inflate(box, -3, 0);
+                    g.DrawString(text, valueFont, valueBrush, inner, Format(StringAlignment.Far, StringAlignment.Center, true));
+                }
+
+                RectangleF unitRect = new RectangleF(4, box.Bottom + 1, client.Width - 8, unitHeight);
+                g.DrawString(unit, unitFont, textBrush, unitRect, Format(StringAlignment.Far, StringAlignment.Near, true));
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                nameFont.Dispose();
+                descriptionFont.Dispose();
+                unitFont.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+
+        #region Private Methods
+        /// <summary>
+        /// The text of the readout.
+        /// </summary>
+        private string FormatValue()
+        {
+            if (!active)
+            {
+                return "---";
+            }
+            double shown = value;
+            if (shown > digitalValMax || shown < digitalValMin)
+            {
+                if (!clipping)
+                {
+                    return "OL";
+                }
+                shown = Math.Max(digitalValMin, Math.Min(digitalValMax, shown));
+            }
+            try
+            {
+                return shown.ToString(precision);
+            }
+            catch (FormatException)
+            {
+                return shown.ToString("G4");
+            }
+        }
+
+        private Font FitFont(Graphics g, string text, RectangleF box)
+        {
+            float size = Math.Max(6F, Math.Min(16F, box.Height * 0.55F));
+            while (true)
+            {
+                Font font = new Font(FontFamily.GenericSansSerif, size, FontStyle.Bold, GraphicsUnit.Pixel);
+                if (size <= 6F || g.MeasureString(text, font).Width <= box.Width - 6)
+                {
+                    return font;
+                }
+                font.Dispose();
+                size -= 1F;
+            }
+        }
+
+        private static StringFormat Format(StringAlignment horizontal, StringAlignment vertical, bool singleLine)
+        {
+            StringFormat format = new StringFormat();
+            format.Alignment = horizontal;
+            format.LineAlignment = vertical;
+            format.Trimming = StringTrimming.EllipsisCharacter;
+            if (singleLine)
+            {
+                format.FormatFlags = StringFormatFlags.NoWrap;
+            }
+            return format;
+        }
+
+        /// <summary>
+        /// Repaints on the UI thread, whichever thread asks.
+        /// </summary>
+        private void RequestRepaint()
+        {
+            if (!IsHandleCreated || IsDisposed)
+            {
+                return;
+            }
+            if (InvokeRequired)
+            {
+                try
+                {
+                    BeginInvoke(new MethodInvoker(Invalidate));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The handle went away meanwhile.
+                }
+                return;
+            }
+            Invalidate();
+        }
+        #endregion
+    }
+    #endregion
+}
