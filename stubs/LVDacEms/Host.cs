@@ -264,7 +264,7 @@ namespace RaltaLia.LVDacEms
             for (int i = 0; i < Math.Max(columns.Length, values.Length); i++)
             {
                 string column = i < columns.Length
-                    ? columns[i].ColumnName + (string.IsNullOrEmpty(columns[i].Unit) ? "" : " (" + columns[i].Unit + ")")
+                    ? columns[i].ColumnName + (string.IsNullOrEmpty(columns[i].Unit) ? "" : " [" + columns[i].Unit + "]")
                     : "(no column)";
                 string value = i < values.Length
                     ? values[i].Value.ToString(CultureInfo.InvariantCulture) + (values[i].ColumnName == (i < columns.Length ? columns[i].ColumnName : null) ? "" : "  [value of " + values[i].ColumnName + "]")

@@ -344,13 +344,21 @@ namespace RaltaLia.LVDacEms
         public void RefreshGeneratorCtrl(PoolAdding mode)
         {
             lock (sync) { refreshCount++; }
+            // One frame per type, shared by the providers of that type.
+            Dictionary<Type, LVAcqData> frames = new Dictionary<Type, LVAcqData>();
             foreach (LVBasicAcqDataProvider provider in service.Providers)
             {
-                if (provider.ModuleIndex != Index || provider.DataType == null)
+                Type dataType = provider.DataType;
+                if (provider.ModuleIndex != Index || dataType == null)
                 {
                     continue;
                 }
-                LVAcqData frame = MakeFrame(provider.DataType);
+                LVAcqData frame;
+                if (!frames.TryGetValue(dataType, out frame))
+                {
+                    frame = MakeFrame(dataType);
+                    frames.Add(dataType, frame);
+                }
                 if (frame != null)
                 {
                     provider.Post(frame);

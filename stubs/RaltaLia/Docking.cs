@@ -276,23 +276,21 @@ namespace WeifenLuo.WinFormsUI.Docking
 
     #region DockPanel
     /// <summary>
-    /// A panel holding docked contents: an auto-hide strip at the right edge, the right area
-    /// (with a splitter), the bottom area (with a splitter) and the document area filling the
-    /// rest; an opened auto-hide content slides over the document from the right.
+    /// A panel holding docked contents, laid out from the outside in: the auto-hide strip at the
+    /// right edge, the right area (contents stacked), the bottom area (contents side by side),
+    /// each with a splitter bar, and the documents filling the rest (the last shown on top). An
+    /// opened auto-hide content covers the right of the panel beside the strip.
     /// </summary>
     public class DockPanel : Panel
     {
         #region Fields
         private const double DefaultPortion = 0.25;
+        private const int SplitterSize = 4;
 
         private readonly List<DockContent> contents = new List<DockContent>();
         private readonly Dictionary<DockContent, DockPane> panes = new Dictionary<DockContent, DockPane>();
-        private readonly DockArea documentArea;
-        private readonly DockArea rightArea;
-        private readonly DockArea bottomArea;
-        private readonly DockArea flyout;
-        private readonly Splitter rightSplitter;
-        private readonly Splitter bottomSplitter;
+        private readonly SplitterBar rightSplitter;
+        private readonly SplitterBar bottomSplitter;
         private readonly AutoHideStrip autoHideStrip;
         private DockContent activeAutoHideContent;
         private double dockRightPortion = DefaultPortion;
@@ -302,43 +300,26 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         public DockPanel()
         {
-            documentArea = new DockArea(this, DockAreaKind.Document);
-            documentArea.Dock = DockStyle.Fill;
-            rightArea = new DockArea(this, DockAreaKind.Right);
-            rightArea.Dock = DockStyle.Right;
-            bottomArea = new DockArea(this, DockAreaKind.Bottom);
-            bottomArea.Dock = DockStyle.Bottom;
-            flyout = new DockArea(this, DockAreaKind.Flyout);
-            flyout.BorderStyle = BorderStyle.FixedSingle;
-            rightSplitter = new Splitter();
-            rightSplitter.Dock = DockStyle.Right;
-            rightSplitter.SplitterMoved += OnRightSplitterMoved;
-            bottomSplitter = new Splitter();
-            bottomSplitter.Dock = DockStyle.Bottom;
-            bottomSplitter.SplitterMoved += OnBottomSplitterMoved;
+            // Every part is a direct child placed by OnLayout: moving controls between parents
+            // is unreliable under Mono.
+            rightSplitter = new SplitterBar(this, true);
+            bottomSplitter = new SplitterBar(this, false);
             autoHideStrip = new AutoHideStrip(this);
-            autoHideStrip.Dock = DockStyle.Right;
-
-            // Docking lays out the last added first: the strip is outermost, the document last.
-            Controls.Add(flyout);
-            Controls.Add(documentArea);
-            Controls.Add(bottomSplitter);
-            Controls.Add(bottomArea);
             Controls.Add(rightSplitter);
-            Controls.Add(rightArea);
+            Controls.Add(bottomSplitter);
             Controls.Add(autoHideStrip);
 
             DockTabStatusDocument = true;
             DockTabStatusToolWindow = true;
             DocumentStyle = DocumentStyle.DockingSdi;
             Skin = new DockPanelSkin();
-            UpdateAreas();
+            UpdatePanes();
         }
 
         #region Properties
         /// <summary>
-        /// The auto-hide content opened over the document (null: none). Setting a content of
-        /// this panel opens it, null closes the open one.
+        /// The auto-hide content opened over the panel (null: none). Setting a content of this
+        /// panel opens it, null closes the open one.
         /// </summary>
         public DockContent ActiveAutoHideContent
         {
@@ -350,12 +331,16 @@ namespace WeifenLuo.WinFormsUI.Docking
                     throw new InvalidOperationException("The content is not in this panel.");
                 }
                 activeAutoHideContent = value;
-                UpdateAreas();
+                UpdatePanes();
+                if (value != null)
+                {
+                    panes[value].BringToFront();
+                }
             }
         }
 
         /// <summary>
-        /// The background of the areas.
+        /// The background of the panel.
         /// </summary>
         public Color DockBackColor
         {
@@ -363,9 +348,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             set
             {
                 dockBackColor = value;
-                documentArea.BackColor = value;
-                rightArea.BackColor = value;
-                bottomArea.BackColor = value;
+                BackColor = value;
             }
         }
 
@@ -403,13 +386,20 @@ namespace WeifenLuo.WinFormsUI.Docking
                     throw new ArgumentOutOfRangeException("value", value, "The portion must be above 0.");
                 }
                 dockRightPortion = value;
-                ApplyPortions();
-                UpdateAreas();
+                PerformLayout();
             }
         }
         #endregion
 
         #region Internal Methods
+        /// <summary>
+        /// The contents in the order they were added.
+        /// </summary>
+        internal List<DockContent> Contents
+        {
+            get { return contents; }
+        }
+
         internal void AddContent(DockContent content)
         {
             if (panes.ContainsKey(content))
@@ -420,8 +410,12 @@ namespace WeifenLuo.WinFormsUI.Docking
             content.FormBorderStyle = FormBorderStyle.None;
             content.Dock = DockStyle.Fill;
             DockPane pane = new DockPane(this, content);
+            pane.Visible = false;
             panes.Add(content, pane);
             contents.Add(content);
+            // Above the strip and splitters, below the panes already there.
+            Controls.Add(pane);
+            Controls.SetChildIndex(pane, contents.Count - 1);
             content.TextChanged += OnContentTextChanged;
         }
 
@@ -443,16 +437,13 @@ namespace WeifenLuo.WinFormsUI.Docking
             {
                 pane.Controls.Remove(content);
             }
-            if (pane.Parent != null)
-            {
-                pane.Parent.Controls.Remove(pane);
-            }
+            Controls.Remove(pane);
             pane.Dispose();
-            UpdateAreas();
+            UpdatePanes();
         }
 
         /// <summary>
-        /// Puts a content where its state says and brings it to the front of its area.
+        /// Shows or hides a content's pane by its state and brings it to the front.
         /// </summary>
         internal void RefreshContent(DockContent content)
         {
@@ -461,24 +452,15 @@ namespace WeifenLuo.WinFormsUI.Docking
             {
                 return;
             }
-            if (content.HiddenInPanel || content.VisibleState != DockState.DockRightAutoHide)
+            UpdatePanes();
+            if (pane.Visible)
             {
-                if (activeAutoHideContent == content)
-                {
-                    activeAutoHideContent = null;
-                }
+                pane.BringToFront();
             }
-            UpdateAreas();
-            pane.BringToFront();
-            pane.Caption.Invalidate();
-        }
-
-        /// <summary>
-        /// The contents in the order they were added.
-        /// </summary>
-        internal List<DockContent> Contents
-        {
-            get { return contents; }
+            if (activeAutoHideContent != null && activeAutoHideContent != content)
+            {
+                panes[activeAutoHideContent].BringToFront();
+            }
         }
 
         internal DockPane GetPane(DockContent content)
@@ -494,141 +476,159 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
             ActiveAutoHideContent = activeAutoHideContent == content ? null : content;
         }
+
+        /// <summary>
+        /// A splitter bar was dragged to give the right area or the bottom area a new size.
+        /// </summary>
+        internal void ResizeArea(bool right, int size)
+        {
+            if (right)
+            {
+                size = Math.Max(20, Math.Min(size, ClientSize.Width - 40));
+                dockRightPortion = dockRightPortion > 1 || ClientSize.Width == 0 ? size : (double)size / ClientSize.Width;
+            }
+            else
+            {
+                size = Math.Max(20, Math.Min(size, ClientSize.Height - 40));
+                dockBottomPortion = dockBottomPortion > 1 || ClientSize.Height == 0 ? size : (double)size / ClientSize.Height;
+            }
+            PerformLayout();
+        }
+
+        internal int RightWidth()
+        {
+            int width = dockRightPortion > 1 ? (int)dockRightPortion : (int)(ClientSize.Width * dockRightPortion);
+            return Math.Max(20, Math.Min(width, Math.Max(20, ClientSize.Width - 40)));
+        }
+
+        internal int BottomHeight()
+        {
+            int height = dockBottomPortion > 1 ? (int)dockBottomPortion : (int)(ClientSize.Height * dockBottomPortion);
+            return Math.Max(20, Math.Min(height, Math.Max(20, ClientSize.Height - 40)));
+        }
         #endregion
 
         #region Protected Methods
-        protected override void OnResize(EventArgs eventargs)
-        {
-            ApplyPortions();
-            base.OnResize(eventargs);
-        }
-
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            PlaceFlyout();
+            if (autoHideStrip == null)
+            {
+                return;
+            }
+            Rectangle rest = DisplayRectangle;
+            if (autoHideStrip.Visible)
+            {
+                autoHideStrip.Bounds = new Rectangle(rest.Right - autoHideStrip.Width, rest.Top, autoHideStrip.Width, rest.Height);
+                rest.Width -= autoHideStrip.Width;
+            }
+            int stripLeft = rest.Right;
+
+            List<DockPane> right = ShownPanes(DockState.DockRight);
+            if (right.Count > 0)
+            {
+                int width = Math.Min(RightWidth(), Math.Max(0, rest.Width - SplitterSize));
+                Rectangle area = new Rectangle(rest.Right - width, rest.Top, width, rest.Height);
+                Stack(right, area, true);
+                rightSplitter.Bounds = new Rectangle(area.Left - SplitterSize, rest.Top, SplitterSize, rest.Height);
+                rest.Width -= width + SplitterSize;
+            }
+            rightSplitter.Visible = right.Count > 0;
+
+            List<DockPane> bottom = ShownPanes(DockState.DockBottom);
+            if (bottom.Count > 0)
+            {
+                int height = Math.Min(BottomHeight(), Math.Max(0, rest.Height - SplitterSize));
+                Rectangle area = new Rectangle(rest.Left, rest.Bottom - height, rest.Width, height);
+                Stack(bottom, area, false);
+                bottomSplitter.Bounds = new Rectangle(rest.Left, area.Top - SplitterSize, rest.Width, SplitterSize);
+                rest.Height -= height + SplitterSize;
+            }
+            bottomSplitter.Visible = bottom.Count > 0;
+
+            foreach (DockPane pane in ShownPanes(DockState.Document))
+            {
+                pane.Bounds = rest;
+            }
+
+            if (activeAutoHideContent != null)
+            {
+                int width = RightWidth();
+                panes[activeAutoHideContent].Bounds = new Rectangle(stripLeft - width, DisplayRectangle.Top, width, DisplayRectangle.Height);
+            }
         }
         #endregion
 
         #region Private Methods
         /// <summary>
-        /// Moves every pane to its area and shows the areas that have shown panes.
+        /// Shows the panes of the shown contents (an auto-hide one only while open), hides the
+        /// others, and lays them out.
         /// </summary>
-        private void UpdateAreas()
+        private void UpdatePanes()
         {
-            SuspendLayout();
-            bool right = false, bottom = false, document = false, autoHide = false;
+            if (activeAutoHideContent != null && (activeAutoHideContent.HiddenInPanel
+                || activeAutoHideContent.VisibleState != DockState.DockRightAutoHide))
+            {
+                activeAutoHideContent = null;
+            }
+            bool autoHide = false;
             foreach (DockContent content in contents)
             {
                 DockPane pane = panes[content];
                 DockState state = content.VisibleState;
-                DockArea area = AreaOf(state);
-                if (pane.Parent != area)
-                {
-                    area.Controls.Add(pane);
-                }
-                pane.Caption.Visible = state != DockState.Document;
                 bool shown = !content.HiddenInPanel;
                 if (state == DockState.DockRightAutoHide)
                 {
                     autoHide |= shown;
                     shown &= content == activeAutoHideContent;
                 }
+                pane.Caption.Visible = state != DockState.Document;
+                pane.Framed = state == DockState.DockRightAutoHide;
                 pane.Shown = shown;
                 pane.Visible = shown;
                 if (!content.HiddenInPanel && !content.Visible)
                 {
                     content.Visible = true;
                 }
-                right |= shown && area == rightArea;
-                bottom |= shown && area == bottomArea;
-                document |= shown && area == documentArea;
             }
-            if (activeAutoHideContent != null && (activeAutoHideContent.HiddenInPanel
-                || activeAutoHideContent.VisibleState != DockState.DockRightAutoHide))
-            {
-                activeAutoHideContent = null;
-            }
-            rightArea.Visible = right;
-            rightSplitter.Visible = right;
-            bottomArea.Visible = bottom;
-            bottomSplitter.Visible = bottom;
             autoHideStrip.Visible = autoHide;
-            flyout.Visible = activeAutoHideContent != null;
-            ApplyPortions();
-            ResumeLayout(true);
-            PlaceFlyout();
-            documentArea.PerformLayout();
-            rightArea.PerformLayout();
-            bottomArea.PerformLayout();
-            flyout.PerformLayout();
-            if (Environment.GetEnvironmentVariable("FLYFIX") == "1") flyout.Invalidate(true);
-            if (Environment.GetEnvironmentVariable("FLYFIX") == "2") foreach (Control c in flyout.Controls) { if (c.Visible) { c.Hide(); c.Show(); } }
+            PerformLayout();
             autoHideStrip.Invalidate();
         }
 
-        private DockArea AreaOf(DockState state)
+        private List<DockPane> ShownPanes(DockState state)
         {
-            switch (state)
+            List<DockPane> shown = new List<DockPane>();
+            foreach (DockContent content in contents)
             {
-                case DockState.DockRight:
-                    return rightArea;
-                case DockState.DockBottom:
-                    return bottomArea;
-                case DockState.DockRightAutoHide:
-                    return flyout;
-                default:
-                    return documentArea;
+                DockPane pane = panes[content];
+                if (pane.Shown && content.VisibleState == state)
+                {
+                    shown.Add(pane);
+                }
             }
-        }
-
-        private int RightWidth()
-        {
-            int width = dockRightPortion > 1 ? (int)dockRightPortion : (int)(ClientSize.Width * dockRightPortion);
-            return Math.Max(20, Math.Min(width, Math.Max(20, ClientSize.Width - 40)));
-        }
-
-        private int BottomHeight()
-        {
-            int height = dockBottomPortion > 1 ? (int)dockBottomPortion : (int)(ClientSize.Height * dockBottomPortion);
-            return Math.Max(20, Math.Min(height, Math.Max(20, ClientSize.Height - 40)));
-        }
-
-        private void ApplyPortions()
-        {
-            if (rightArea == null)
-            {
-                return;
-            }
-            rightArea.Width = RightWidth();
-            bottomArea.Height = BottomHeight();
+            return shown;
         }
 
         /// <summary>
-        /// An opened auto-hide content covers the right of the document area, beside the strip.
+        /// Stacks panes in an area, one above the other or side by side.
         /// </summary>
-        private void PlaceFlyout()
+        private static void Stack(List<DockPane> stacked, Rectangle area, bool vertical)
         {
-            if (flyout == null || !flyout.Visible)
+            int n = stacked.Count;
+            for (int i = 0; i < n; i++)
             {
-                return;
+                if (vertical)
+                {
+                    int h = area.Height / n;
+                    stacked[i].Bounds = new Rectangle(area.X, area.Y + i * h, area.Width, i == n - 1 ? area.Height - i * h : h);
+                }
+                else
+                {
+                    int w = area.Width / n;
+                    stacked[i].Bounds = new Rectangle(area.X + i * w, area.Y, i == n - 1 ? area.Width - i * w : w, area.Height);
+                }
             }
-            int strip = autoHideStrip.Visible ? autoHideStrip.Width : 0;
-            int width = RightWidth();
-            flyout.Bounds = new Rectangle(ClientSize.Width - strip - width, 0, width, ClientSize.Height);
-            flyout.BringToFront();
-        }
-
-        private void OnRightSplitterMoved(object sender, SplitterEventArgs e)
-        {
-            dockRightPortion = dockRightPortion > 1 || ClientSize.Width == 0
-                ? rightArea.Width : (double)rightArea.Width / ClientSize.Width;
-        }
-
-        private void OnBottomSplitterMoved(object sender, SplitterEventArgs e)
-        {
-            dockBottomPortion = dockBottomPortion > 1 || ClientSize.Height == 0
-                ? bottomArea.Height : (double)bottomArea.Height / ClientSize.Height;
         }
 
         private void OnContentTextChanged(object sender, EventArgs e)
@@ -645,78 +645,20 @@ namespace WeifenLuo.WinFormsUI.Docking
     #endregion
 
     #region Panel parts (internal)
-    internal enum DockAreaKind
-    {
-        Document,
-        Right,
-        Bottom,
-        Flyout
-    }
-
     /// <summary>
-    /// One area of a DockPanel. Documents and the flyout give each shown pane the whole area
-    /// (the last shown on top); the right area stacks its panes, the bottom area sets them side
-    /// by side.
-    /// </summary>
-    internal sealed class DockArea : Panel
-    {
-        private readonly DockPanel owner;
-        private readonly DockAreaKind kind;
-
-        public DockArea(DockPanel owner, DockAreaKind kind)
-        {
-            this.owner = owner;
-            this.kind = kind;
-        }
-
-        protected override void OnLayout(LayoutEventArgs levent)
-        {
-            base.OnLayout(levent);
-            List<DockPane> shown = new List<DockPane>();
-            foreach (DockContent content in owner.Contents)
-            {
-                DockPane pane = owner.GetPane(content);
-                if (pane != null && pane.Parent == this && pane.Shown)
-                {
-                    shown.Add(pane);
-                }
-            }
-            Rectangle area = DisplayRectangle;
-            if (kind == DockAreaKind.Document || kind == DockAreaKind.Flyout || shown.Count <= 1)
-            {
-                foreach (DockPane pane in shown)
-                {
-                    pane.Bounds = area;
-                }
-                return;
-            }
-            int n = shown.Count;
-            for (int i = 0; i < n; i++)
-            {
-                if (kind == DockAreaKind.Right)
-                {
-                    int h = area.Height / n;
-                    shown[i].Bounds = new Rectangle(area.X, area.Y + i * h, area.Width, i == n - 1 ? area.Height - i * h : h);
-                }
-                else
-                {
-                    int w = area.Width / n;
-                    shown[i].Bounds = new Rectangle(area.X + i * w, area.Y, i == n - 1 ? area.Width - i * w : w, area.Height);
-                }
-            }
-        }
-    }
-
-    /// <summary>
-    /// The holder of one content: a caption (for tool windows) above the content.
+    /// The holder of one content: a caption (for tool windows) above the content, framed when
+    /// it is an opened auto-hide content.
     /// </summary>
     internal sealed class DockPane : Panel
     {
+        private bool framed;
+
         public DockPane(DockPanel owner, DockContent content)
         {
             Content = content;
             Caption = new PaneCaption(owner, content);
             Caption.Dock = DockStyle.Top;
+            SetStyle(ControlStyles.ResizeRedraw, true);
             // The content first, so the caption is laid out before it.
             Controls.Add(content);
             Controls.Add(Caption);
@@ -730,6 +672,81 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// Whether the pane is shown (Control.Visible also depends on the parents).
         /// </summary>
         public bool Shown { get; set; }
+
+        /// <summary>
+        /// Whether a one-pixel frame surrounds the pane.
+        /// </summary>
+        public bool Framed
+        {
+            get { return framed; }
+            set
+            {
+                if (framed != value)
+                {
+                    framed = value;
+                    Padding = value ? new Padding(1) : Padding.Empty;
+                    Invalidate();
+                }
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (framed)
+            {
+                e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A bar dragged to resize the right area (vertical bar) or the bottom area.
+    /// </summary>
+    internal sealed class SplitterBar : Control
+    {
+        private readonly DockPanel owner;
+        private readonly bool vertical;
+        private bool dragging;
+        private Point start;
+        private int startSize;
+
+        public SplitterBar(DockPanel owner, bool vertical)
+        {
+            this.owner = owner;
+            this.vertical = vertical;
+            Cursor = vertical ? Cursors.VSplit : Cursors.HSplit;
+            Visible = false;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left)
+            {
+                dragging = true;
+                start = PointToScreen(e.Location);
+                startSize = vertical ? owner.RightWidth() : owner.BottomHeight();
+                Capture = true;
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (dragging)
+            {
+                Point now = PointToScreen(e.Location);
+                owner.ResizeArea(vertical, vertical ? startSize - (now.X - start.X) : startSize - (now.Y - start.Y));
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            dragging = false;
+            Capture = false;
+        }
     }
 
     /// <summary>
