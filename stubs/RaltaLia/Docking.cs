@@ -3,7 +3,7 @@
 // only. A content shown in a DockPanel becomes a non-top-level child docked by its state:
 // Document fills, DockRight / DockBottom dock to that side (stacked when several), and
 // DockRightAutoHide collapses to a tab in a thin strip at the right that opens on click. No
-// floating, no dragging, no tabs; the skin only holds its values. Written from its callers in
+// floating, no dragging of contents, no tabs; the skin only holds its values. Written from its callers in
 // src/; not the library's code.
 
 using System;

@@ -349,7 +349,8 @@ namespace RaltaLia.Windows.Forms
                 {
                     float from = Math.Min(minAngle, maxAngle);
                     float to = Math.Max(minAngle, maxAngle);
-                    for (float angle = from; angle <= to + 0.01F; angle += thickMarkDegre)
+                    float step = Math.Max(thickMarkDegre, 1F);
+                    for (float angle = from; angle <= to + 0.01F; angle += step)
                     {
                         g.DrawLine(tickPen, PointAt(center, outer - 6F, angle), PointAt(center, outer, angle));
                     }

@@ -182,7 +182,7 @@ namespace RaltaLia.Localization
                     foreach (DictionaryEntry entry in provider.GetTranslationIDs())
                     {
                         string text = GetString(manager, (string)entry.Value);
-                        if (text != null)
+                        if (text != null && entry.Key.GetType().GetProperty("Text") != null)
                         {
                             LVThreadSafe.SetProperty(entry.Key, "Text", text);
                         }

@@ -275,6 +275,10 @@ namespace RaltaLia.Windows.Forms
         #endregion
 
         #region Fields
+        private static readonly StringFormat nameFormat = CreateFormat(StringAlignment.Near, StringAlignment.Near, true);
+        private static readonly StringFormat descriptionFormat = CreateFormat(StringAlignment.Near, StringAlignment.Near, false);
+        private static readonly StringFormat valueFormat = CreateFormat(StringAlignment.Far, StringAlignment.Center, true);
+        private static readonly StringFormat unitFormat = CreateFormat(StringAlignment.Far, StringAlignment.Near, true);
         private readonly MeterMode noModes = new MeterMode.NoModes();
         private readonly Font nameFont;
         private readonly Font descriptionFont;
@@ -446,10 +450,10 @@ namespace RaltaLia.Windows.Forms
             {
                 // Name, then the description on up to two lines.
                 RectangleF nameRect = new RectangleF(3, 2, client.Width - 6, nameFont.Height);
-                g.DrawString(meterName, nameFont, textBrush, nameRect, Format(StringAlignment.Near, StringAlignment.Near, true));
+                g.DrawString(meterName, nameFont, textBrush, nameRect, nameFormat);
                 float top = nameRect.Bottom;
                 RectangleF descRect = new RectangleF(3, top, client.Width - 6, descriptionFont.Height * 2 + 2);
-                g.DrawString(description, descriptionFont, textBrush, descRect, Format(StringAlignment.Near, StringAlignment.Near, false));
+                g.DrawString(description, descriptionFont, textBrush, descRect, descriptionFormat);
 
                 // Readout box with the value, the unit below it.
                 float unitHeight = unitFont.Height + 2;
@@ -466,11 +470,11 @@ namespace RaltaLia.Windows.Forms
                 using (Brush valueBrush = new SolidBrush(Enabled ? Color.LimeGreen : Color.DarkGray))
                 {
                     RectangleF inner = RectangleF.Inflate(box, -3, 0);
-                    g.DrawString(text, valueFont, valueBrush, inner, Format(StringAlignment.Far, StringAlignment.Center, true));
+                    g.DrawString(text, valueFont, valueBrush, inner, valueFormat);
                 }
 
                 RectangleF unitRect = new RectangleF(4, box.Bottom + 1, client.Width - 8, unitHeight);
-                g.DrawString(unit, unitFont, textBrush, unitRect, Format(StringAlignment.Far, StringAlignment.Near, true));
+                g.DrawString(unit, unitFont, textBrush, unitRect, unitFormat);
             }
         }
 
@@ -530,7 +534,7 @@ namespace RaltaLia.Windows.Forms
             }
         }
 
-        private static StringFormat Format(StringAlignment horizontal, StringAlignment vertical, bool singleLine)
+        private static StringFormat CreateFormat(StringAlignment horizontal, StringAlignment vertical, bool singleLine)
         {
             StringFormat format = new StringFormat();
             format.Alignment = horizontal;
