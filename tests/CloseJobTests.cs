@@ -1,0 +1,58 @@
+using RaltaLia.LVDacEms.LVEmsCommon;
+using RaltaLia.LVDacEms.LVEmsCommon.LVEmsGeneratorCtrl;
+using Xunit;
+
+namespace RaltaLia.Instruments.GaldaRio.Tests
+{
+    /// <summary>
+    /// A program of its own, for the test that closes it.
+    /// </summary>
+    public class ClosingFixture : ProgramFixture
+    {
+    }
+
+    [CollectionDefinition(Name)]
+    public class ClosingCollection : ICollectionFixture<ClosingFixture>
+    {
+        public const string Name = "closing";
+    }
+
+    [Collection(ClosingCollection.Name)]
+    public class CloseJobTests
+    {
+        private readonly ClosingFixture program;
+
+        public CloseJobTests(ClosingFixture program)
+        {
+            this.program = program;
+        }
+
+        /// <summary>
+        /// Job 18 (and job 13's SavingState): closing stops the generator control, writes every
+        /// setting, closes the controller, sends the state to save and tells the host.
+        /// </summary>
+        [Fact]
+        public void ClosingStopsWritesAndTellsTheHost()
+        {
+            program.Run(() =>
+            {
+                GaldaRioSettings settings = Live.Settings;
+                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Steps.Set("StartStop", StartStopStatus.Start);
+                Live.OnUi(() => { settings.Kd = 33f; });
+                Assert.NotEqual(33f, Steps.Told("SetGeneratorCtrlKd"));
+
+                Live.Host.Close();
+                Live.WaitFor(() => Live.Closed);
+                Assert.Equal(StartStopStatus.Stop, settings["StartStop"].Value);
+                Assert.False(Live.Device.PowerOn);
+                Assert.Equal(33f, Steps.Told("SetGeneratorCtrlKd"));
+                Assert.False(Live.Device.Opened);
+                GaldaRioSerializable saved = Assert.IsType<GaldaRioSerializable>(Assert.Single(Live.SavedStates));
+                Assert.Equal((int)FunctionType.AVRSM, saved.GeneratorCtrlType);
+                Assert.Equal((int)StartStopStatus.Stop, saved.StartStop);
+                Assert.Equal(33f, saved.Kd);
+            });
+        }
+    }
+}

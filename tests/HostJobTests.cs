@@ -1,0 +1,238 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaltaLia.LVDacEms.LVEmsCommon;
+using RaltaLia.LVDacEms.LVEmsCommon.LVEmsGeneratorCtrl;
+using RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal;
+using Xunit;
+
+namespace RaltaLia.Instruments.GaldaRio.Tests
+{
+    /// <summary>
+    /// Jobs 12-17: the host's calls through GaldaRioFactory.rem.
+    /// </summary>
+    [Collection(ProgramCollection.Name)]
+    public class HostJobTests
+    {
+        private readonly ProgramFixture program;
+
+        public HostJobTests(ProgramFixture program)
+        {
+            this.program = program;
+        }
+
+        /// <summary>
+        /// Job 12: each column of GetTableSetting has its value at the same place in GetTableData.
+        /// </summary>
+        [Fact]
+        public void DataTableColumnsAndValuesLineUp()
+        {
+            program.Run(() =>
+            {
+                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                string instrument, name;
+                LVRecordSetting[] columns;
+                LVRecordData[] values;
+                Live.Host.GetTable(out instrument, out name, out columns, out values);
+                string frequencyDifference = Live.Settings["FrequencyDifference"].DisplayName;
+                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+
+                Assert.Equal("GaldaRio", instrument);
+                Assert.Equal(Steps.Text("LKEY_120"), name);
+                Assert.Equal(columns.Select(c => c.ColumnName), values.Select(v => v.ColumnName));
+                int at = Array.FindIndex(columns, c => c.ColumnName == frequencyDifference);
+                Assert.Equal("Hz", columns[at].Unit);
+                Assert.Equal(0.2f, values[at].Value);
+            });
+        }
+
+        /// <summary>
+        /// Job 13: the settings saved by the host (GetSettings) come back with SetSettings, with
+        /// the window position.
+        /// </summary>
+        [Fact]
+        public void SavedSettingsAreRestored()
+        {
+            program.Run(() =>
+            {
+                string[] names = { "GeneratorCtrlType", "NominalVoltage", "VoltageDroop", "ControlMode", "FiringAngle", "Kd" };
+                object[] before = names.Select(Steps.Get).ToArray();
+                Point location = Live.OnUi(() => Live.Form.Location);
+                string file = Path.GetTempFileName();
+                Live.Host.Save(file);
+
+                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Steps.Set("NominalVoltage", 220f);
+                Steps.Set("VoltageDroop", 7.5f);
+                Steps.Set("ControlMode", ControlModeEnum.Manual);
+                Steps.Set("FiringAngle", 90f);
+                Steps.Set("Kd", 33f);
+                Live.OnUi(() => { Live.Form.Location = new Point(location.X + 20, location.Y + 10); });
+
+                Live.Host.Load(file);
+                File.Delete(file);
+                Live.WaitFor(() => before.SequenceEqual(names.Select(Steps.Get)));
+                Assert.Equal(location, Live.OnUi(() => Live.Form.Location));
+                Assert.Equal((float)before[5], Steps.Told("SetGeneratorCtrlKd"));
+                Assert.Equal(StartStopStatus.NONE, Steps.Get("StartStop"));
+                Steps.Set("StartStop", StartStopStatus.Stop);
+            });
+        }
+
+        /// <summary>
+        /// Job 14: without the generator-control package no function type is offered; with it
+        /// every type is, and AVRSM is chosen.
+        /// </summary>
+        [Fact]
+        public void AvailablePackagesLimitTheFunctionTypes()
+        {
+            program.Run(() =>
+            {
+                Live.Host.AvailablePackages(1, 2);
+                Assert.Empty(Live.Settings["GeneratorCtrlType"].AllowedEnumValues);
+                Assert.Equal(FunctionType.ControlUnit, Steps.Get("GeneratorCtrlType"));
+
+                Live.Host.AvailablePackages(1, Module9063Packages.GeneratorCtrlPackageCode);
+                Assert.Equal(Enum.GetValues(typeof(FunctionType)).Cast<object>(), Live.Settings["GeneratorCtrlType"].AllowedEnumValues);
+                Assert.Equal(FunctionType.AVRSM, Steps.Get("GeneratorCtrlType"));
+                Assert.Equal(FunctionType.AVRSM, Steps.Told("SetGeneratorCtrlType"));
+
+                Live.OnUi(() => { Live.Settings["GeneratorCtrlType"].AllowedEnumValues = null; });
+                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+            });
+        }
+
+        /// <summary>
+        /// Job 15: the AC network sets the voltage and speed limits and defaults and resends both
+        /// droops scaled for it.
+        /// </summary>
+        [Fact]
+        public void AcNetworkSetsLimitsAndResendsDroops()
+        {
+            program.Run(() =>
+            {
+                string[] items = { "NominalVoltage", "GeneratorVoltageCommand", "SpeedCommand" };
+                Func<string, object[]> range = i => Live.OnUi(() => new[] { Live.Settings[i].Bottom, Live.Settings[i].Up, Live.Settings[i].Value });
+                object[][] before = items.Select(range).ToArray();
+                float voltageDroop = (float)Steps.Get("VoltageDroop"), speedDroop = (float)Steps.Get("SpeedDroop");
+
+                Live.Host.SetACNetwork(ACNetwork.Net_50Hz);
+                Assert.Equal(new object[] { 330f, 440f, 380f }, range("NominalVoltage"));
+                Assert.Equal(1500f, Steps.Get("SpeedCommand"));
+                Assert.Equal(380f, Steps.Told("SetGeneratorCtrlNominalVoltage"));
+                Assert.Equal(voltageDroop * 380 / 100 * 32767 / 800, (float)Steps.Told("SetGeneratorCtrlVoltageDroop"), 2);
+                Assert.Equal(speedDroop * 1500 / 100, (float)Steps.Told("SetGeneratorCtrlSpeedDroop"), 3);
+
+                Live.Host.SetACNetwork(ACNetwork.Net_50HzB);
+                Assert.Equal(415f, Steps.Get("GeneratorVoltageCommand"));
+                Assert.Equal(voltageDroop * 415 / 100 * 32767 / 800, (float)Steps.Told("SetGeneratorCtrlVoltageDroop"), 2);
+
+                Live.Host.SetACNetwork(ACNetwork.Net_60Hz);
+                Assert.Equal(voltageDroop * 208 / 100 * 32767 / 800, (float)Steps.Told("SetGeneratorCtrlVoltageDroop"), 2);
+                Assert.Equal(speedDroop * 1800 / 100, (float)Steps.Told("SetGeneratorCtrlSpeedDroop"), 3);
+                Live.OnUi(() =>
+                {
+                    for (int i = 0; i < items.Length; i++)
+                    {
+                        Live.Settings[items[i]].Bottom = before[i][0];
+                        Live.Settings[items[i]].Up = before[i][1];
+                        Live.Settings[items[i]].Value = before[i][2];
+                    }
+                });
+            });
+        }
+
+        /// <summary>
+        /// Job 16: the host's stop stops the generator control; reconnect stops it too and counts
+        /// as a function change, so the range check asks the host for ranges again.
+        /// </summary>
+        [Fact]
+        public void HostStopsAndReconnects()
+        {
+            program.Run(() =>
+            {
+                Func<bool> locked = () => Live.OnUi(() => Live.Settings["StartStop"].ReadOnly);
+                int asked = Live.RangeSelections.Count;
+                Live.Device.RangesLow = true;
+                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Live.WaitFor(() => Live.RangeSelections.Count == asked + 1);
+                Live.WaitFor(() => !locked());
+
+                Steps.Set("StartStop", StartStopStatus.Start);
+                Assert.True(Live.Device.PowerOn);
+                Live.Host.Stop();
+                Assert.Equal(StartStopStatus.Stop, Steps.Get("StartStop"));
+                Assert.False(Live.Device.PowerOn);
+
+                Live.Device.RangesLow = true;
+                Live.WaitFor(locked);
+                Assert.Equal(asked + 1, Live.RangeSelections.Count);
+                Live.Host.Reconnect();
+                Live.WaitFor(() => Live.RangeSelections.Count == asked + 2);
+                Assert.Equal(StartStopStatus.Stop, Steps.Get("StartStop"));
+                Live.WaitFor(() => !locked());
+                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+            });
+        }
+
+        /// <summary>
+        /// Job 17: 8960 available or not (the switch to the SCADA view), DAI opened/closed,
+        /// connection state set and read, language, AskData.
+        /// </summary>
+        [Fact]
+        public void HostSetsTheModuleState()
+        {
+            program.Run(() =>
+            {
+                GaldaRioModuleForm form = Live.Form;
+                Button showScada = Steps.Find<Button>(form.DiagramPanel, "buttonShowScadaView");
+                Live.Host.Set8960(false);
+                Live.WaitFor(() => !Live.OnUi(() => showScada.Enabled));
+                Steps.Click(form.DiagramPanel, "buttonShowScadaView");
+                Assert.False(form.ScadaView);
+                Live.Host.Set8960(true);
+                Live.WaitFor(() => Live.OnUi(() => showScada.Enabled));
+
+                Func<bool> daiOpened = () => (bool)typeof(GaldaRioSettings).GetField("daiOpened",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Live.Settings);
+                Live.Host.SetDAIOpened(1);
+                Assert.False(daiOpened());
+                Live.Host.SetDAIOpened(0);
+                Assert.True(daiOpened());
+                Live.Host.SetDAIClosed();
+                Assert.False(daiOpened());
+
+                ToolStripItem state = ((StatusStrip)form.Controls.Find("statusStrip", false)[0]).Items[1];
+                Live.Host.SetConnectionState("another", ConnectionState.Disconnected);
+                Assert.Equal(Steps.Text("StateConnected"), Live.OnUi(() => state.Text));
+                Live.Host.SetConnectionState(Live.Device.SerialNumber, ConnectionState.Disconnected);
+                Assert.Equal(ConnectionState.Disconnected, Live.Host.GetConnectionState());
+                Assert.Equal(new object[] { Steps.Text("StateUnconnected"), Color.Red },
+                    Live.OnUi(() => new object[] { state.Text, state.ForeColor }));
+                Live.Host.SetConnectionState(Live.Device.SerialNumber, ConnectionState.Connected);
+                Assert.Equal(ConnectionState.Connected, Live.Host.GetConnectionState());
+                Assert.Equal(Steps.Text("StateConnected"), Live.OnUi(() => state.Text));
+
+                object language = GaldaRio.GetApp().Settings[0].Value;
+                string culture = Live.OnUi(() => CultureInfo.CurrentUICulture.Name), title = Live.OnUi(() => form.Text);
+                Live.OnUi(() => { form.Text = ""; });
+                Live.Host.SetLanguage("fr");
+                Assert.Equal("fr", GaldaRio.GetApp().Settings[0].Value);
+                Assert.Equal("fr", Live.OnUi(() => CultureInfo.CurrentUICulture.Name));
+                Assert.Equal(title, Live.OnUi(() => form.Text));
+                Live.Host.SetLanguage(culture);
+                GaldaRio.GetApp().Settings[0].Value = language;
+
+                int asked = 0;
+                Action<LVInstrumentEventArgs> count = e => asked++;
+                Live.Host.Events.AskingData += count;
+                Live.Host.AskData();
+                Live.Host.Events.AskingData -= count;
+                Assert.Equal(1, asked);
+            });
+        }
+    }
+}
