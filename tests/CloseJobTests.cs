@@ -37,16 +37,16 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
             program.Run(() =>
             {
                 GaldaRioSettings settings = Live.Settings;
-                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
-                Steps.Set("StartStop", StartStopStatus.Start);
+                Act.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Act.Set("StartStop", StartStopStatus.Start);
                 Live.OnUi(() => { settings.Kd = 33f; });
-                Assert.NotEqual(33f, Steps.Told("SetGeneratorCtrlKd"));
+                Assert.NotEqual(33f, Act.Told("SetGeneratorCtrlKd"));
 
                 Live.Host.Close();
                 Live.WaitFor(() => Live.Closed);
                 Assert.Equal(StartStopStatus.Stop, settings["StartStop"].Value);
                 Assert.False(Live.Device.PowerOn);
-                Assert.Equal(33f, Steps.Told("SetGeneratorCtrlKd"));
+                Assert.Equal(33f, Act.Told("SetGeneratorCtrlKd"));
                 Assert.False(Live.Device.Opened);
                 GaldaRioSerializable saved = Assert.IsType<GaldaRioSerializable>(Assert.Single(Live.SavedStates));
                 Assert.Equal((int)FunctionType.AVRSM, saved.GeneratorCtrlType);

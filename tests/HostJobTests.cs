@@ -32,16 +32,16 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         {
             program.Run(() =>
             {
-                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Act.Set("GeneratorCtrlType", FunctionType.AVRSM);
                 string instrument, name;
                 LVRecordSetting[] columns;
                 LVRecordData[] values;
                 Live.Host.GetTable(out instrument, out name, out columns, out values);
                 string frequencyDifference = Live.Settings["FrequencyDifference"].DisplayName;
-                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+                Act.Set("GeneratorCtrlType", FunctionType.ControlUnit);
 
                 Assert.Equal("GaldaRio", instrument);
-                Assert.Equal(Steps.Text("LKEY_120"), name);
+                Assert.Equal(Act.Text("LKEY_120"), name);
                 Assert.Equal(columns.Select(c => c.ColumnName), values.Select(v => v.ColumnName));
                 int at = Array.FindIndex(columns, c => c.ColumnName == frequencyDifference);
                 Assert.Equal("Hz", columns[at].Unit);
@@ -59,26 +59,26 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
             program.Run(() =>
             {
                 string[] names = { "GeneratorCtrlType", "NominalVoltage", "VoltageDroop", "ControlMode", "FiringAngle", "Kd" };
-                object[] before = names.Select(Steps.Get).ToArray();
+                object[] before = names.Select(Act.Get).ToArray();
                 Point location = Live.OnUi(() => Live.Form.Location);
                 string file = Path.GetTempFileName();
                 Live.Host.Save(file);
 
-                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
-                Steps.Set("NominalVoltage", 220f);
-                Steps.Set("VoltageDroop", 7.5f);
-                Steps.Set("ControlMode", ControlModeEnum.Manual);
-                Steps.Set("FiringAngle", 90f);
-                Steps.Set("Kd", 33f);
+                Act.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Act.Set("NominalVoltage", 220f);
+                Act.Set("VoltageDroop", 7.5f);
+                Act.Set("ControlMode", ControlModeEnum.Manual);
+                Act.Set("FiringAngle", 90f);
+                Act.Set("Kd", 33f);
                 Live.OnUi(() => { Live.Form.Location = new Point(location.X + 20, location.Y + 10); });
 
                 Live.Host.Load(file);
                 File.Delete(file);
-                Live.WaitFor(() => before.SequenceEqual(names.Select(Steps.Get)));
+                Live.WaitFor(() => before.SequenceEqual(names.Select(Act.Get)));
                 Assert.Equal(location, Live.OnUi(() => Live.Form.Location));
-                Assert.Equal((float)before[5], Steps.Told("SetGeneratorCtrlKd"));
-                Assert.Equal(StartStopStatus.NONE, Steps.Get("StartStop"));
-                Steps.Set("StartStop", StartStopStatus.Stop);
+                Assert.Equal((float)before[5], Act.Told("SetGeneratorCtrlKd"));
+                Assert.Equal(StartStopStatus.NONE, Act.Get("StartStop"));
+                Act.Set("StartStop", StartStopStatus.Stop);
             });
         }
 
@@ -93,15 +93,15 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
             {
                 Live.Host.AvailablePackages(1, 2);
                 Assert.Empty(Live.Settings["GeneratorCtrlType"].AllowedEnumValues);
-                Assert.Equal(FunctionType.ControlUnit, Steps.Get("GeneratorCtrlType"));
+                Assert.Equal(FunctionType.ControlUnit, Act.Get("GeneratorCtrlType"));
 
                 Live.Host.AvailablePackages(1, Module9063Packages.GeneratorCtrlPackageCode);
                 Assert.Equal(Enum.GetValues(typeof(FunctionType)).Cast<object>(), Live.Settings["GeneratorCtrlType"].AllowedEnumValues);
-                Assert.Equal(FunctionType.AVRSM, Steps.Get("GeneratorCtrlType"));
-                Assert.Equal(FunctionType.AVRSM, Steps.Told("SetGeneratorCtrlType"));
+                Assert.Equal(FunctionType.AVRSM, Act.Get("GeneratorCtrlType"));
+                Assert.Equal(FunctionType.AVRSM, Act.Told("SetGeneratorCtrlType"));
 
                 Live.OnUi(() => { Live.Settings["GeneratorCtrlType"].AllowedEnumValues = null; });
-                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+                Act.Set("GeneratorCtrlType", FunctionType.ControlUnit);
             });
         }
 
@@ -117,22 +117,22 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 string[] items = { "NominalVoltage", "GeneratorVoltageCommand", "SpeedCommand" };
                 Func<string, object[]> range = i => Live.OnUi(() => new[] { Live.Settings[i].Bottom, Live.Settings[i].Up, Live.Settings[i].Value });
                 object[][] before = items.Select(range).ToArray();
-                float voltageDroop = (float)Steps.Get("VoltageDroop"), speedDroop = (float)Steps.Get("SpeedDroop");
+                float voltageDroop = (float)Act.Get("VoltageDroop"), speedDroop = (float)Act.Get("SpeedDroop");
 
                 Live.Host.SetACNetwork(ACNetwork.Net_50Hz);
                 Assert.Equal(new object[] { 330f, 440f, 380f }, range("NominalVoltage"));
-                Assert.Equal(1500f, Steps.Get("SpeedCommand"));
-                Assert.Equal(380f, Steps.Told("SetGeneratorCtrlNominalVoltage"));
-                Assert.Equal(voltageDroop * 380 / 100 * 32767 / 800, (float)Steps.Told("SetGeneratorCtrlVoltageDroop"), 2);
-                Assert.Equal(speedDroop * 1500 / 100, (float)Steps.Told("SetGeneratorCtrlSpeedDroop"), 3);
+                Assert.Equal(1500f, Act.Get("SpeedCommand"));
+                Assert.Equal(380f, Act.Told("SetGeneratorCtrlNominalVoltage"));
+                Assert.Equal(voltageDroop * 380 / 100 * 32767 / 800, (float)Act.Told("SetGeneratorCtrlVoltageDroop"), 2);
+                Assert.Equal(speedDroop * 1500 / 100, (float)Act.Told("SetGeneratorCtrlSpeedDroop"), 3);
 
                 Live.Host.SetACNetwork(ACNetwork.Net_50HzB);
-                Assert.Equal(415f, Steps.Get("GeneratorVoltageCommand"));
-                Assert.Equal(voltageDroop * 415 / 100 * 32767 / 800, (float)Steps.Told("SetGeneratorCtrlVoltageDroop"), 2);
+                Assert.Equal(415f, Act.Get("GeneratorVoltageCommand"));
+                Assert.Equal(voltageDroop * 415 / 100 * 32767 / 800, (float)Act.Told("SetGeneratorCtrlVoltageDroop"), 2);
 
                 Live.Host.SetACNetwork(ACNetwork.Net_60Hz);
-                Assert.Equal(voltageDroop * 208 / 100 * 32767 / 800, (float)Steps.Told("SetGeneratorCtrlVoltageDroop"), 2);
-                Assert.Equal(speedDroop * 1800 / 100, (float)Steps.Told("SetGeneratorCtrlSpeedDroop"), 3);
+                Assert.Equal(voltageDroop * 208 / 100 * 32767 / 800, (float)Act.Told("SetGeneratorCtrlVoltageDroop"), 2);
+                Assert.Equal(speedDroop * 1800 / 100, (float)Act.Told("SetGeneratorCtrlSpeedDroop"), 3);
                 Live.OnUi(() =>
                 {
                     for (int i = 0; i < items.Length; i++)
@@ -157,14 +157,14 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 Func<bool> locked = () => Live.OnUi(() => Live.Settings["StartStop"].ReadOnly);
                 int asked = Live.RangeSelections.Count;
                 Live.Device.RangesLow = true;
-                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Act.Set("GeneratorCtrlType", FunctionType.AVRSM);
                 Live.WaitFor(() => Live.RangeSelections.Count == asked + 1);
                 Live.WaitFor(() => !locked());
 
-                Steps.Set("StartStop", StartStopStatus.Start);
+                Act.Set("StartStop", StartStopStatus.Start);
                 Assert.True(Live.Device.PowerOn);
                 Live.Host.Stop();
-                Assert.Equal(StartStopStatus.Stop, Steps.Get("StartStop"));
+                Assert.Equal(StartStopStatus.Stop, Act.Get("StartStop"));
                 Assert.False(Live.Device.PowerOn);
 
                 Live.Device.RangesLow = true;
@@ -172,9 +172,9 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 Assert.Equal(asked + 1, Live.RangeSelections.Count);
                 Live.Host.Reconnect();
                 Live.WaitFor(() => Live.RangeSelections.Count == asked + 2);
-                Assert.Equal(StartStopStatus.Stop, Steps.Get("StartStop"));
+                Assert.Equal(StartStopStatus.Stop, Act.Get("StartStop"));
                 Live.WaitFor(() => !locked());
-                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+                Act.Set("GeneratorCtrlType", FunctionType.ControlUnit);
             });
         }
 
@@ -188,10 +188,10 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
             program.Run(() =>
             {
                 GaldaRioModuleForm form = Live.Form;
-                Button showScada = Steps.Find<Button>(form.DiagramPanel, "buttonShowScadaView");
+                Button showScada = Act.Find<Button>("buttonShowScadaView", form.DiagramPanel);
                 Live.Host.Set8960(false);
                 Live.WaitFor(() => !Live.OnUi(() => showScada.Enabled));
-                Steps.Click(form.DiagramPanel, "buttonShowScadaView");
+                Act.Click("buttonShowScadaView", form.DiagramPanel);
                 Assert.False(form.ScadaView);
                 Live.Host.Set8960(true);
                 Live.WaitFor(() => Live.OnUi(() => showScada.Enabled));
@@ -207,14 +207,14 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
 
                 ToolStripItem state = ((StatusStrip)form.Controls.Find("statusStrip", false)[0]).Items[1];
                 Live.Host.SetConnectionState("another", ConnectionState.Disconnected);
-                Assert.Equal(Steps.Text("StateConnected"), Live.OnUi(() => state.Text));
+                Assert.Equal(Act.Text("StateConnected"), Live.OnUi(() => state.Text));
                 Live.Host.SetConnectionState(Live.Device.SerialNumber, ConnectionState.Disconnected);
                 Assert.Equal(ConnectionState.Disconnected, Live.Host.GetConnectionState());
-                Assert.Equal(new object[] { Steps.Text("StateUnconnected"), Color.Red },
+                Assert.Equal(new object[] { Act.Text("StateUnconnected"), Color.Red },
                     Live.OnUi(() => new object[] { state.Text, state.ForeColor }));
                 Live.Host.SetConnectionState(Live.Device.SerialNumber, ConnectionState.Connected);
                 Assert.Equal(ConnectionState.Connected, Live.Host.GetConnectionState());
-                Assert.Equal(Steps.Text("StateConnected"), Live.OnUi(() => state.Text));
+                Assert.Equal(Act.Text("StateConnected"), Live.OnUi(() => state.Text));
 
                 object language = GaldaRio.GetApp().Settings[0].Value;
                 string culture = Live.OnUi(() => CultureInfo.CurrentUICulture.Name), title = Live.OnUi(() => form.Text);

@@ -25,7 +25,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
             program.Run(() =>
             {
                 const BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
-                PropertyInfo[] keys = Steps.StringsType.GetProperties(statics).Where(p => p.PropertyType == typeof(string)).ToArray();
+                PropertyInfo[] keys = Act.StringsType.GetProperties(statics).Where(p => p.PropertyType == typeof(string)).ToArray();
                 Assert.NotEmpty(keys);
                 Assert.Empty(keys.Where(p => p.GetValue(null) == null).Select(p => p.Name));
 

@@ -32,20 +32,20 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 GaldaRioModuleForm form = Live.Form;
                 Form[] windows = { form.ConnectionsForm, form.AVRForm, form.SpeedGovernorForm };
                 Func<Image[]> pictures = () => Live.OnUi(() => Array.ConvertAll(windows, w =>
-                    w is LVConnectionsForm c ? c.Picture : Steps.Find<PictureBox>(w, "pictureBox").Image));
+                    w is LVConnectionsForm c ? c.Picture : Act.Find<PictureBox>("pictureBox", w).Image));
 
-                Steps.Set("GeneratorCtrlType", FunctionType.DeadBus);
+                Act.Set("GeneratorCtrlType", FunctionType.DeadBus);
                 foreach (string button in new[] { "buttonShowConnections", "buttonShowAVR", "buttonShowSpeedGovernor" })
                 {
-                    Steps.Click(form.DiagramPanel, button);
+                    Act.Click(button, form.DiagramPanel);
                 }
                 Live.WaitFor(() => Live.OnUi(() => Array.TrueForAll(windows, w => w.Visible)));
                 Image[] deadBus = pictures();
                 Assert.All(deadBus, Assert.NotNull);
-                Assert.Equal(new[] { Steps.Text("FormConnections"), Steps.Text("FormAVR"), Steps.Text("FormSpeedGovernor") },
+                Assert.Equal(new[] { Act.Text("FormConnections"), Act.Text("FormAVR"), Act.Text("FormSpeedGovernor") },
                     Live.OnUi(() => Array.ConvertAll(windows, w => w.Text)));
 
-                Steps.Set("GeneratorCtrlType", FunctionType.InfiniteBusIncrement);
+                Act.Set("GeneratorCtrlType", FunctionType.InfiniteBusIncrement);
                 Image[] infiniteBus = pictures();
                 Assert.All(infiniteBus, Assert.NotNull);
                 for (int i = 0; i < windows.Length; i++)
@@ -53,7 +53,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                     Assert.NotSame(deadBus[i], infiniteBus[i]);
                 }
 
-                Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+                Act.Set("GeneratorCtrlType", FunctionType.ControlUnit);
                 Image[] controlUnit = pictures();
                 Assert.Null(controlUnit[1]);
                 Assert.Null(controlUnit[2]);
@@ -80,10 +80,10 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 Live.Service.SetScada(2, 120, 0, 60);
                 Live.Service.Frame = new float[] { 5, 49151, 6000, 0, 0, 49151, 2047 };
                 Live.Service.Frame8960 = new float[] { 1.5f, 230 };
-                Steps.Set("GeneratorCtrlType", FunctionType.AVRSM);
+                Act.Set("GeneratorCtrlType", FunctionType.AVRSM);
                 try
                 {
-                    Steps.Click(form.DiagramPanel, "buttonShowScadaView");
+                    Act.Click("buttonShowScadaView", form.DiagramPanel);
                     Assert.True(form.ScadaView);
                     Assert.Same(form.GeneratorCtrlSettingsPanel, module.SettingsPanel);
                     Assert.Same(form.GeneratorCtrlSettings8960Panel, module.Settings8960Panel);
@@ -98,7 +98,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                     Assert.Equal(2048, Live.Device.SamplesPerInput);
                     Assert.Equal(60, Live.Device.GetBaseFrequency(0));
 
-                    Func<string, string> label = name => Live.OnUi(() => Steps.Find<Label>(form.ScadaPanel, name).Text);
+                    Func<string, string> label = name => Live.OnUi(() => Act.Find<Label>(name, form.ScadaPanel).Text);
                     Live.WaitFor(() =>
                     {
                         string text = label("labelMetersScada");
@@ -108,18 +108,18 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                     Live.WaitFor(() => label("labelMeters8960") == "8960: 1.5  230");
 
                     Live.OnUi(() => { form.Settings8960GeneratorCtrl["StartStop8960"].Value = StartStopStatus.Start; });
-                    Assert.Equal(true, Steps.Told("SetGeneratorCtrlPower"));
+                    Assert.Equal(true, Act.Told("SetGeneratorCtrlPower"));
                     Live.OnUi(() => { form.Settings8960GeneratorCtrl["StartStop8960"].Value = StartStopStatus.Stop; });
-                    Assert.Equal(false, Steps.Told("SetGeneratorCtrlPower"));
+                    Assert.Equal(false, Act.Told("SetGeneratorCtrlPower"));
 
-                    Steps.Set("GeneratorCtrlType", FunctionType.DeadBus);
-                    Steps.Click(form.ScadaPanel, "buttonShowSchematic");
+                    Act.Set("GeneratorCtrlType", FunctionType.DeadBus);
+                    Act.Click("buttonShowSchematic", form.ScadaPanel);
                     Live.WaitFor(() => Live.OnUi(() => form.SchematicForm.Visible));
-                    Assert.NotNull(Live.OnUi(() => Steps.Find<PictureBox>(form.SchematicForm, "pictureBox").Image));
-                    Assert.NotNull(Live.OnUi(() => Steps.Find<PictureBox>(form.ScadaPanel, "pictureBox").Image));
+                    Assert.NotNull(Live.OnUi(() => Act.Find<PictureBox>("pictureBox", form.SchematicForm).Image));
+                    Assert.NotNull(Live.OnUi(() => Act.Find<PictureBox>("pictureBox", form.ScadaPanel).Image));
                     Live.OnUi(() => { form.SchematicForm.Close(); });
 
-                    Steps.Click(form.ScadaPanel, "buttonShowNormalView");
+                    Act.Click("buttonShowNormalView", form.ScadaPanel);
                     Assert.False(form.ScadaView);
                     Assert.Equal(DockState.DockRight, module.SettingsPanel.DockState);
                     Assert.True(module.Settings8960Panel.IsHidden);
@@ -128,7 +128,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 finally
                 {
                     Live.OnUi(() => { if (form.ScadaView) form.ShowNormal(); });
-                    Steps.Set("GeneratorCtrlType", FunctionType.ControlUnit);
+                    Act.Set("GeneratorCtrlType", FunctionType.ControlUnit);
                     Live.Service.Frame = frame;
                     Live.Service.Frame8960 = frame8960;
                     Live.Service.SetScada(scada[0], scada[1], scada[2], scada[3]);
