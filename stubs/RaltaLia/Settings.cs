@@ -618,7 +618,7 @@ namespace RaltaLia.Settings
             {
                 message = string.Format(CultureInfo.CurrentCulture, "{0}: the value must be at most {1}.", DisplayName, up);
             }
-            throw new ArgumentOutOfRangeException(PropertyName, value, message);
+            throw new ArgumentOutOfRangeException(message, (Exception)null);
         }
         #endregion
 
@@ -756,9 +756,21 @@ namespace RaltaLia.Settings
             return item.Value;
         }
 
+        /// <summary>
+        /// A value the item refuses is not taken: the grid shows why (the range) and keeps the
+        /// value it had.
+        /// </summary>
         public override void SetValue(object component, object value)
         {
-            item.Value = value;
+            try
+            {
+                item.Value = value;
+            }
+            catch (ArgumentOutOfRangeException e)
+            {
+                System.Windows.Forms.MessageBox.Show(e.Message, item.DisplayName);
+                return;
+            }
             OnValueChanged(component, EventArgs.Empty);
         }
 
