@@ -101,31 +101,31 @@ namespace RaltaLia.Windows.Forms
         public bool Invert
         {
             get { return invert; }
-            set { invert = value; RequestRepaint(); }
+            set { invert = value; LVThreadSafe.Repaint(this); }
         }
 
         public float MaxAngle
         {
             get { return maxAngle; }
-            set { maxAngle = value; RequestRepaint(); }
+            set { maxAngle = value; LVThreadSafe.Repaint(this); }
         }
 
         public float MinAngle
         {
             get { return minAngle; }
-            set { minAngle = value; RequestRepaint(); }
+            set { minAngle = value; LVThreadSafe.Repaint(this); }
         }
 
         public string MaxText
         {
             get { return maxText; }
-            set { maxText = value ?? ""; RequestRepaint(); }
+            set { maxText = value ?? ""; LVThreadSafe.Repaint(this); }
         }
 
         public string MinText
         {
             get { return minText; }
-            set { minText = value ?? ""; RequestRepaint(); }
+            set { minText = value ?? ""; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace RaltaLia.Windows.Forms
         public float MaxValue
         {
             get { return maxValue; }
-            set { maxValue = value; this.value = Clamp(this.value); RequestRepaint(); }
+            set { maxValue = value; this.value = Clamp(this.value); LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace RaltaLia.Windows.Forms
         public float MinValue
         {
             get { return minValue; }
-            set { minValue = value; this.value = Clamp(this.value); RequestRepaint(); }
+            set { minValue = value; this.value = Clamp(this.value); LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace RaltaLia.Windows.Forms
         public float Radius
         {
             get { return radius; }
-            set { radius = value; RequestRepaint(); }
+            set { radius = value; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace RaltaLia.Windows.Forms
         public bool ShowArrows
         {
             get { return showArrows; }
-            set { showArrows = value; RequestRepaint(); }
+            set { showArrows = value; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace RaltaLia.Windows.Forms
         public Font TextFont
         {
             get { return textFont; }
-            set { textFont = value ?? defaultFont; RequestRepaint(); }
+            set { textFont = value ?? defaultFont; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -180,13 +180,13 @@ namespace RaltaLia.Windows.Forms
         public float ThickMarkDegre
         {
             get { return thickMarkDegre; }
-            set { thickMarkDegre = value; RequestRepaint(); }
+            set { thickMarkDegre = value; LVThreadSafe.Repaint(this); }
         }
 
         public bool ThickMarkVisible
         {
             get { return thickMarkVisible; }
-            set { thickMarkVisible = value; RequestRepaint(); }
+            set { thickMarkVisible = value; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace RaltaLia.Windows.Forms
                 return;
             }
             value = newValue;
-            RequestRepaint();
+            LVThreadSafe.Repaint(this);
             if (raise)
             {
                 KnobButtonChanged handler = ValueChanged;
@@ -491,29 +491,6 @@ namespace RaltaLia.Windows.Forms
             return new Rectangle(0, ClientSize.Height - ValueBoxHeight - 1, ClientSize.Width - 1, ValueBoxHeight);
         }
 
-        /// <summary>
-        /// Repaints on the UI thread, whichever thread asks.
-        /// </summary>
-        private void RequestRepaint()
-        {
-            if (!IsHandleCreated || IsDisposed)
-            {
-                return;
-            }
-            if (InvokeRequired)
-            {
-                try
-                {
-                    BeginInvoke(new MethodInvoker(Invalidate));
-                }
-                catch (InvalidOperationException)
-                {
-                    // The handle went away meanwhile.
-                }
-                return;
-            }
-            Invalidate();
-        }
         #endregion
     }
 }

@@ -319,7 +319,7 @@ namespace RaltaLia.Windows.Forms
         public bool Active
         {
             get { return active; }
-            set { active = value; RequestRepaint(); }
+            set { active = value; LVThreadSafe.Repaint(this); }
         }
 
         public Range AnalogRange { get; set; }
@@ -333,25 +333,25 @@ namespace RaltaLia.Windows.Forms
         public bool Clipping
         {
             get { return clipping; }
-            set { clipping = value; RequestRepaint(); }
+            set { clipping = value; LVThreadSafe.Repaint(this); }
         }
 
         public string Description
         {
             get { return description; }
-            set { description = value ?? ""; RequestRepaint(); }
+            set { description = value ?? ""; LVThreadSafe.Repaint(this); }
         }
 
         public double DigitalValMax
         {
             get { return digitalValMax; }
-            set { digitalValMax = value; RequestRepaint(); }
+            set { digitalValMax = value; LVThreadSafe.Repaint(this); }
         }
 
         public double DigitalValMin
         {
             get { return digitalValMin; }
-            set { digitalValMin = value; RequestRepaint(); }
+            set { digitalValMin = value; LVThreadSafe.Repaint(this); }
         }
 
         public DisplayState DisplayState { get; set; }
@@ -367,7 +367,7 @@ namespace RaltaLia.Windows.Forms
         public string MeterName
         {
             get { return meterName; }
-            set { meterName = value ?? ""; RequestRepaint(); }
+            set { meterName = value ?? ""; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace RaltaLia.Windows.Forms
             {
                 meterType = value;
                 unit = Modes.CurrentUnits.CurrentSingleUnit;
-                RequestRepaint();
+                LVThreadSafe.Repaint(this);
             }
         }
 
@@ -402,7 +402,7 @@ namespace RaltaLia.Windows.Forms
         public string Precision
         {
             get { return precision; }
-            set { precision = value; RequestRepaint(); }
+            set { precision = value; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace RaltaLia.Windows.Forms
                 if (this.value != value)
                 {
                     this.value = value;
-                    RequestRepaint();
+                    LVThreadSafe.Repaint(this);
                 }
             }
         }
@@ -429,7 +429,7 @@ namespace RaltaLia.Windows.Forms
         public void UpdateMode()
         {
             unit = Modes.CurrentUnits.CurrentSingleUnit;
-            RequestRepaint();
+            LVThreadSafe.Repaint(this);
             MeterSettingChangedHandler handler = MeterSettingChanged;
             if (handler != null)
             {
@@ -547,29 +547,6 @@ namespace RaltaLia.Windows.Forms
             return format;
         }
 
-        /// <summary>
-        /// Repaints on the UI thread, whichever thread asks.
-        /// </summary>
-        private void RequestRepaint()
-        {
-            if (!IsHandleCreated || IsDisposed)
-            {
-                return;
-            }
-            if (InvokeRequired)
-            {
-                try
-                {
-                    BeginInvoke(new MethodInvoker(Invalidate));
-                }
-                catch (InvalidOperationException)
-                {
-                    // The handle went away meanwhile.
-                }
-                return;
-            }
-            Invalidate();
-        }
         #endregion
     }
     #endregion

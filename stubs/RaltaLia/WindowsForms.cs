@@ -101,6 +101,30 @@ namespace RaltaLia.Windows.Forms
             property.SetValue(target, value, null);
         }
 
+        /// <summary>
+        /// Repaints a control on its UI thread, whichever thread asks.
+        /// </summary>
+        internal static void Repaint(Control control)
+        {
+            if (!control.IsHandleCreated || control.IsDisposed)
+            {
+                return;
+            }
+            if (control.InvokeRequired)
+            {
+                try
+                {
+                    control.BeginInvoke(new MethodInvoker(control.Invalidate));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The handle went away meanwhile.
+                }
+                return;
+            }
+            control.Invalidate();
+        }
+
         private static ResourceManager GetResourceManager(Type resourceType)
         {
             // Strongly typed resource classes expose their manager as a static property.
