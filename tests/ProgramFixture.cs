@@ -52,13 +52,28 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         {
         }
 
+        private static int nextPort = 20000 + System.Diagnostics.Process.GetCurrentProcess().Id % 10000;
+
+        /// <summary>
+        /// A free port below the ephemeral range, so that no socket the system numbers itself
+        /// (such as the X connection's) takes it before the program binds it.
+        /// </summary>
         private static int FreePort()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            while (true)
+            {
+                int port = nextPort++;
+                try
+                {
+                    TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+                    listener.Start();
+                    listener.Stop();
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
     }
 

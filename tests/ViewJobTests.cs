@@ -123,12 +123,18 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 Act.Open(1);
                 Assert.True(Act.Read(() => Act.MenuItem(1, 0).Checked));
 
+                // Read and zoomed in one UI call, so that no layout of the re-docked panel comes between.
                 Control picture = Live.Form.DiagramPanel.Controls.Find("pictureBox", true).Single();
-                int width = Act.Read(() => picture.Width);
-                Act.Menu(1, 2);
-                Assert.InRange(Act.Read(() => picture.Width), width * 5 / 4 - 1, width * 5 / 4 + 1);
-                Act.Menu(1, 3);
-                Assert.InRange(Act.Read(() => picture.Width), width - 1, width + 1);
+                int[] widths = Act.Read(() =>
+                {
+                    int width = picture.Width;
+                    Act.MenuItem(1, 2).PerformClick();
+                    int zoomedIn = picture.Width;
+                    Act.MenuItem(1, 3).PerformClick();
+                    return new[] { width, zoomedIn, picture.Width };
+                });
+                Assert.InRange(widths[1], widths[0] * 5 / 4 - 1, widths[0] * 5 / 4 + 1);
+                Assert.InRange(widths[2], widths[0] - 1, widths[0] + 1);
             });
         }
 
