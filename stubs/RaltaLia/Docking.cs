@@ -3,8 +3,8 @@
 // only. A content shown in a DockPanel becomes a non-top-level child docked by its state:
 // Document fills, DockRight / DockBottom dock to that side (stacked when several), and
 // DockRightAutoHide collapses to a tab in a thin strip at the right that opens on click. No
-// floating, no dragging of contents, no tabs; the skin only holds its values. Written from its callers in
-// src/; not the library's code.
+// floating, no dragging, no tabs, no close buttons; the skin only holds its values. Written from
+// its callers in src/; not the library's code.
 
 using System;
 using System.Collections.Generic;
@@ -67,16 +67,11 @@ namespace WeifenLuo.WinFormsUI.Docking
         private DockPanel dockPanel;
         private DockState visibleState = DockState.Unknown;
         private bool isHidden = true;
-        private bool closeButton = true;
         #endregion
 
         public DockContent()
         {
             mHelpProvider = new HelpProvider();
-            DockAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight
-                | DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
-            ShowHint = DockState.Unknown;
-            AllowEndUserDocking = true;
         }
 
         #region Properties
@@ -86,20 +81,9 @@ namespace WeifenLuo.WinFormsUI.Docking
         public bool AllowEndUserDocking { get; set; }
 
         /// <summary>
-        /// Whether the docked content's caption has a close (hide) button.
+        /// Held only (captions have no close button here).
         /// </summary>
-        public bool CloseButton
-        {
-            get { return closeButton; }
-            set
-            {
-                closeButton = value;
-                if (dockPanel != null)
-                {
-                    dockPanel.RefreshContent(this);
-                }
-            }
-        }
+        public bool CloseButton { get; set; }
 
         /// <summary>
         /// Held only: every state is accepted.
@@ -107,26 +91,22 @@ namespace WeifenLuo.WinFormsUI.Docking
         public DockAreas DockAreas { get; set; }
 
         /// <summary>
-        /// The state <see cref="Show()"/> uses when the content has no state yet.
+        /// Held only.
         /// </summary>
         public DockState ShowHint { get; set; }
 
         /// <summary>
-        /// Hidden while hidden in its panel; else where it is docked (Unknown before it is
-        /// shown). Setting a state re-docks and shows the content; Hidden hides it.
+        /// Hidden while hidden; else where it is docked. Setting a state re-docks and shows the
+        /// content; Hidden hides it.
         /// </summary>
         public DockState DockState
         {
-            get { return dockPanel != null && isHidden ? DockState.Hidden : visibleState; }
+            get { return isHidden ? DockState.Hidden : visibleState; }
             set
             {
                 if (value == DockState.Hidden)
                 {
                     Hide();
-                    return;
-                }
-                if (value == DockState.Unknown)
-                {
                     return;
                 }
                 visibleState = value;
@@ -143,7 +123,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// </summary>
         public bool IsHidden
         {
-            get { return dockPanel == null ? !Visible : isHidden; }
+            get { return isHidden; }
         }
 
         internal DockState VisibleState
@@ -159,57 +139,29 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         #region Public Methods
         /// <summary>
-        /// Docks the content in <paramref name="dockPanel"/> by <paramref name="dockState"/>
-        /// (Unknown: the ShowHint, else Document) and shows it.
+        /// Docks the content in <paramref name="dockPanel"/> by <paramref name="dockState"/> and
+        /// shows it.
         /// </summary>
         public void Show(DockPanel dockPanel, DockState dockState)
         {
-            if (dockPanel == null)
-            {
-                throw new ArgumentNullException("dockPanel");
-            }
-            if (dockState == DockState.Unknown)
-            {
-                dockState = ShowHint == DockState.Unknown || ShowHint == DockState.Hidden ? DockState.Document : ShowHint;
-            }
-            if (this.dockPanel != null && this.dockPanel != dockPanel)
-            {
-                this.dockPanel.RemoveContent(this);
-            }
             this.dockPanel = dockPanel;
-            if (dockState == DockState.Hidden)
-            {
-                isHidden = true;
-            }
-            else
-            {
-                visibleState = dockState;
-                isHidden = false;
-            }
+            visibleState = dockState;
+            isHidden = false;
             dockPanel.AddContent(this);
             dockPanel.RefreshContent(this);
         }
 
         /// <summary>
-        /// Shows the content again where it was docked (a top-level window when it never was).
+        /// Shows the content again where it was docked.
         /// </summary>
         public new void Show()
         {
-            if (dockPanel == null)
-            {
-                base.Show();
-                return;
-            }
-            if (visibleState == DockState.Unknown)
-            {
-                visibleState = ShowHint == DockState.Unknown || ShowHint == DockState.Hidden ? DockState.Document : ShowHint;
-            }
             isHidden = false;
             dockPanel.RefreshContent(this);
         }
 
         /// <summary>
-        /// Hides the content, keeping where it is docked.
+        /// Hides the content, keeping where it is docked (a plain Form.Hide before it is docked).
         /// </summary>
         public new void Hide()
         {
@@ -223,20 +175,11 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
-        /// Shows the content and brings it to the front of its area (an auto-hide content opens).
+        /// Shows the content and brings it to the front of its area.
         /// </summary>
         public new void Activate()
         {
-            if (dockPanel == null)
-            {
-                base.Activate();
-                return;
-            }
             isHidden = false;
-            if (visibleState == DockState.DockRightAutoHide)
-            {
-                dockPanel.ActiveAutoHideContent = this;
-            }
             dockPanel.RefreshContent(this);
         }
 
@@ -278,41 +221,27 @@ namespace WeifenLuo.WinFormsUI.Docking
     /// <summary>
     /// A panel holding docked contents, laid out from the outside in: the auto-hide strip at the
     /// right edge, the right area (contents stacked), the bottom area (contents side by side),
-    /// each with a splitter bar, and the documents filling the rest (the last shown on top). An
-    /// opened auto-hide content covers the right of the panel beside the strip.
+    /// and the documents filling the rest (the last shown on top). An opened auto-hide content
+    /// covers the right of the panel beside the strip.
     /// </summary>
     public class DockPanel : Panel
     {
         #region Fields
-        private const double DefaultPortion = 0.25;
-        private const int SplitterSize = 4;
+        private const double BottomPortion = 0.25;
 
         private readonly List<DockContent> contents = new List<DockContent>();
         private readonly Dictionary<DockContent, DockPane> panes = new Dictionary<DockContent, DockPane>();
-        private readonly SplitterBar rightSplitter;
-        private readonly SplitterBar bottomSplitter;
         private readonly AutoHideStrip autoHideStrip;
         private DockContent activeAutoHideContent;
-        private double dockRightPortion = DefaultPortion;
-        private double dockBottomPortion = DefaultPortion;
-        private Color dockBackColor = SystemColors.Control;
+        private double dockRightPortion = 0.25;
         #endregion
 
         public DockPanel()
         {
             // Every part is a direct child placed by OnLayout: moving controls between parents
             // is unreliable under Mono.
-            rightSplitter = new SplitterBar(this, true);
-            bottomSplitter = new SplitterBar(this, false);
             autoHideStrip = new AutoHideStrip(this);
-            Controls.Add(rightSplitter);
-            Controls.Add(bottomSplitter);
             Controls.Add(autoHideStrip);
-
-            DockTabStatusDocument = true;
-            DockTabStatusToolWindow = true;
-            DocumentStyle = DocumentStyle.DockingSdi;
-            Skin = new DockPanelSkin();
             UpdatePanes();
         }
 
@@ -326,10 +255,6 @@ namespace WeifenLuo.WinFormsUI.Docking
             get { return activeAutoHideContent; }
             set
             {
-                if (value != null && !panes.ContainsKey(value))
-                {
-                    throw new InvalidOperationException("The content is not in this panel.");
-                }
                 activeAutoHideContent = value;
                 UpdatePanes();
                 if (value != null)
@@ -344,12 +269,8 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// </summary>
         public Color DockBackColor
         {
-            get { return dockBackColor; }
-            set
-            {
-                dockBackColor = value;
-                BackColor = value;
-            }
+            get { return BackColor; }
+            set { BackColor = value; }
         }
 
         /// <summary>
@@ -381,10 +302,6 @@ namespace WeifenLuo.WinFormsUI.Docking
             get { return dockRightPortion; }
             set
             {
-                if (value <= 0)
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The portion must be above 0.");
-                }
                 dockRightPortion = value;
                 PerformLayout();
             }
@@ -409,11 +326,11 @@ namespace WeifenLuo.WinFormsUI.Docking
             content.TopLevel = false;
             content.FormBorderStyle = FormBorderStyle.None;
             content.Dock = DockStyle.Fill;
-            DockPane pane = new DockPane(this, content);
+            DockPane pane = new DockPane(content);
             pane.Visible = false;
             panes.Add(content, pane);
             contents.Add(content);
-            // Above the strip and splitters, below the panes already there.
+            // Above the strip, below the panes already there.
             Controls.Add(pane);
             Controls.SetChildIndex(pane, contents.Count - 1);
             content.TextChanged += OnContentTextChanged;
@@ -447,11 +364,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// </summary>
         internal void RefreshContent(DockContent content)
         {
-            DockPane pane;
-            if (!panes.TryGetValue(content, out pane))
-            {
-                return;
-            }
+            DockPane pane = panes[content];
             UpdatePanes();
             if (pane.Visible)
             {
@@ -463,48 +376,12 @@ namespace WeifenLuo.WinFormsUI.Docking
             }
         }
 
-        internal DockPane GetPane(DockContent content)
-        {
-            DockPane pane;
-            return panes.TryGetValue(content, out pane) ? pane : null;
-        }
-
         /// <summary>
         /// Opens or closes an auto-hide content (its strip tab was clicked).
         /// </summary>
         internal void ToggleAutoHide(DockContent content)
         {
             ActiveAutoHideContent = activeAutoHideContent == content ? null : content;
-        }
-
-        /// <summary>
-        /// A splitter bar was dragged to give the right area or the bottom area a new size.
-        /// </summary>
-        internal void ResizeArea(bool right, int size)
-        {
-            if (right)
-            {
-                size = Math.Max(20, Math.Min(size, ClientSize.Width - 40));
-                dockRightPortion = dockRightPortion > 1 || ClientSize.Width == 0 ? size : (double)size / ClientSize.Width;
-            }
-            else
-            {
-                size = Math.Max(20, Math.Min(size, ClientSize.Height - 40));
-                dockBottomPortion = dockBottomPortion > 1 || ClientSize.Height == 0 ? size : (double)size / ClientSize.Height;
-            }
-            PerformLayout();
-        }
-
-        internal int RightWidth()
-        {
-            int width = dockRightPortion > 1 ? (int)dockRightPortion : (int)(ClientSize.Width * dockRightPortion);
-            return Math.Max(20, Math.Min(width, Math.Max(20, ClientSize.Width - 40)));
-        }
-
-        internal int BottomHeight()
-        {
-            int height = dockBottomPortion > 1 ? (int)dockBottomPortion : (int)(ClientSize.Height * dockBottomPortion);
-            return Math.Max(20, Math.Min(height, Math.Max(20, ClientSize.Height - 40)));
         }
         #endregion
 
@@ -524,27 +401,21 @@ namespace WeifenLuo.WinFormsUI.Docking
             }
             int stripLeft = rest.Right;
 
+            int rightWidth = Math.Min(dockRightPortion > 1 ? (int)dockRightPortion : (int)(ClientSize.Width * dockRightPortion), rest.Width);
             List<DockPane> right = ShownPanes(DockState.DockRight);
             if (right.Count > 0)
             {
-                int width = Math.Min(RightWidth(), Math.Max(0, rest.Width - SplitterSize));
-                Rectangle area = new Rectangle(rest.Right - width, rest.Top, width, rest.Height);
-                Stack(right, area, true);
-                rightSplitter.Bounds = new Rectangle(area.Left - SplitterSize, rest.Top, SplitterSize, rest.Height);
-                rest.Width -= width + SplitterSize;
+                Stack(right, new Rectangle(rest.Right - rightWidth, rest.Top, rightWidth, rest.Height), true);
+                rest.Width -= rightWidth;
             }
-            rightSplitter.Visible = right.Count > 0;
 
             List<DockPane> bottom = ShownPanes(DockState.DockBottom);
             if (bottom.Count > 0)
             {
-                int height = Math.Min(BottomHeight(), Math.Max(0, rest.Height - SplitterSize));
-                Rectangle area = new Rectangle(rest.Left, rest.Bottom - height, rest.Width, height);
-                Stack(bottom, area, false);
-                bottomSplitter.Bounds = new Rectangle(rest.Left, area.Top - SplitterSize, rest.Width, SplitterSize);
-                rest.Height -= height + SplitterSize;
+                int height = (int)(rest.Height * BottomPortion);
+                Stack(bottom, new Rectangle(rest.Left, rest.Bottom - height, rest.Width, height), false);
+                rest.Height -= height;
             }
-            bottomSplitter.Visible = bottom.Count > 0;
 
             foreach (DockPane pane in ShownPanes(DockState.Document))
             {
@@ -553,8 +424,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
             if (activeAutoHideContent != null)
             {
-                int width = RightWidth();
-                panes[activeAutoHideContent].Bounds = new Rectangle(stripLeft - width, DisplayRectangle.Top, width, DisplayRectangle.Height);
+                panes[activeAutoHideContent].Bounds = new Rectangle(stripLeft - rightWidth, DisplayRectangle.Top, rightWidth, DisplayRectangle.Height);
             }
         }
         #endregion
@@ -583,7 +453,6 @@ namespace WeifenLuo.WinFormsUI.Docking
                     shown &= content == activeAutoHideContent;
                 }
                 pane.Caption.Visible = state != DockState.Document;
-                pane.Framed = state == DockState.DockRightAutoHide;
                 pane.Shown = shown;
                 pane.Visible = shown;
                 if (!content.HiddenInPanel && !content.Visible)
@@ -633,11 +502,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         private void OnContentTextChanged(object sender, EventArgs e)
         {
-            DockPane pane = GetPane((DockContent)sender);
-            if (pane != null)
-            {
-                pane.Caption.Invalidate();
-            }
+            panes[(DockContent)sender].Caption.Invalidate();
             autoHideStrip.Invalidate();
         }
         #endregion
@@ -646,19 +511,15 @@ namespace WeifenLuo.WinFormsUI.Docking
 
     #region Panel parts (internal)
     /// <summary>
-    /// The holder of one content: a caption (for tool windows) above the content, framed when
-    /// it is an opened auto-hide content.
+    /// The holder of one content: a caption (for tool windows) above the content.
     /// </summary>
     internal sealed class DockPane : Panel
     {
-        private bool framed;
-
-        public DockPane(DockPanel owner, DockContent content)
+        public DockPane(DockContent content)
         {
             Content = content;
-            Caption = new PaneCaption(owner, content);
+            Caption = new PaneCaption(content);
             Caption.Dock = DockStyle.Top;
-            SetStyle(ControlStyles.ResizeRedraw, true);
             // The content first, so the caption is laid out before it.
             Controls.Add(content);
             Controls.Add(Caption);
@@ -672,96 +533,17 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// Whether the pane is shown (Control.Visible also depends on the parents).
         /// </summary>
         public bool Shown { get; set; }
-
-        /// <summary>
-        /// Whether a one-pixel frame surrounds the pane.
-        /// </summary>
-        public bool Framed
-        {
-            get { return framed; }
-            set
-            {
-                if (framed != value)
-                {
-                    framed = value;
-                    Padding = value ? new Padding(1) : Padding.Empty;
-                    Invalidate();
-                }
-            }
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (framed)
-            {
-                e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
-            }
-        }
     }
 
     /// <summary>
-    /// A bar dragged to resize the right area (vertical bar) or the bottom area.
-    /// </summary>
-    internal sealed class SplitterBar : Control
-    {
-        private readonly DockPanel owner;
-        private readonly bool vertical;
-        private bool dragging;
-        private Point start;
-        private int startSize;
-
-        public SplitterBar(DockPanel owner, bool vertical)
-        {
-            this.owner = owner;
-            this.vertical = vertical;
-            Cursor = vertical ? Cursors.VSplit : Cursors.HSplit;
-            Visible = false;
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Left)
-            {
-                dragging = true;
-                start = PointToScreen(e.Location);
-                startSize = vertical ? owner.RightWidth() : owner.BottomHeight();
-                Capture = true;
-            }
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            if (dragging)
-            {
-                Point now = PointToScreen(e.Location);
-                owner.ResizeArea(vertical, vertical ? startSize - (now.X - start.X) : startSize - (now.Y - start.Y));
-            }
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            dragging = false;
-            Capture = false;
-        }
-    }
-
-    /// <summary>
-    /// A tool window's caption: its title and, when the content has CloseButton, a close (hide)
-    /// button; clicking an opened auto-hide caption closes it.
+    /// A tool window's caption: its title.
     /// </summary>
     internal sealed class PaneCaption : Control
     {
-        private const int ButtonWidth = 18;
-        private readonly DockPanel owner;
         private readonly DockContent content;
 
-        public PaneCaption(DockPanel owner, DockContent content)
+        public PaneCaption(DockContent content)
         {
-            this.owner = owner;
             this.content = content;
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
@@ -777,41 +559,9 @@ namespace WeifenLuo.WinFormsUI.Docking
             {
                 g.FillRectangle(brush, r);
             }
-            Rectangle text = new Rectangle(r.X + 4, r.Y, r.Width - 8 - (content.CloseButton ? ButtonWidth : 0), r.Height);
+            Rectangle text = new Rectangle(r.X + 4, r.Y, r.Width - 8, r.Height);
             TextRenderer.DrawText(g, content.Text, Font, text, SystemColors.ActiveCaptionText,
                 TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
-            if (content.CloseButton)
-            {
-                Rectangle button = CloseButtonBounds();
-                using (Pen pen = new Pen(SystemColors.ActiveCaptionText, 1.5F))
-                {
-                    int m = 5;
-                    g.DrawLine(pen, button.Left + m, button.Top + m, button.Right - m, button.Bottom - m);
-                    g.DrawLine(pen, button.Left + m, button.Bottom - m, button.Right - m, button.Top + m);
-                }
-            }
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (e.Button != MouseButtons.Left)
-            {
-                return;
-            }
-            if (content.CloseButton && CloseButtonBounds().Contains(e.Location))
-            {
-                content.Hide();
-            }
-            else if (owner.ActiveAutoHideContent == content)
-            {
-                owner.ActiveAutoHideContent = null;
-            }
-        }
-
-        private Rectangle CloseButtonBounds()
-        {
-            return new Rectangle(ClientSize.Width - ButtonWidth - 2, (ClientSize.Height - ButtonWidth) / 2, ButtonWidth, ButtonWidth);
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the vendor framework's rotary knob (namespace RaltaLia.Windows.Forms): a drawn
-// knob moved by mouse drag, the mouse wheel, its arrows and the arrow keys. Written from its
-// callers in src/; not the vendor's code.
+// knob moved by mouse drag and the arrow keys. Written from its callers in src/; not the
+// vendor's code.
 
 using System;
 using System.Drawing;
@@ -42,24 +42,12 @@ namespace RaltaLia.Windows.Forms
     {
         #region Fields
         private const int PixelsPerStep = 3;
-        private const int ValueBoxHeight = 22;
-        private const int ArrowWidth = 14;
 
         private float minValue = 0F;
         private float maxValue = 100F;
         private float value = 0F;
-        private float fineStep = 1F;
-        private float minAngle = 30F;
-        private float maxAngle = 330F;
-        private float radius = 50F;
-        private float thickMarkDegre = 30F;
-        private bool thickMarkVisible = true;
-        private bool showArrows = true;
-        private bool invert;
         private string minText = "";
         private string maxText = "";
-        private Font textFont;
-        private readonly Font defaultFont;
 
         private bool dragging;
         private Point dragStart;
@@ -71,8 +59,12 @@ namespace RaltaLia.Windows.Forms
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             TabStop = true;
-            defaultFont = new Font(FontFamily.GenericSansSerif, 8.25F);
-            textFont = defaultFont;
+            FineStep = 1F;
+            MinAngle = 30F;
+            MaxAngle = 330F;
+            Radius = 50F;
+            ThickMarkDegre = 30F;
+            TextFont = Font;
             Size = new Size(95, 136);
         }
 
@@ -87,107 +79,65 @@ namespace RaltaLia.Windows.Forms
         public DragType DragType { get; set; }
 
         /// <summary>
-        /// The step of one mouse, wheel, arrow or key move.
+        /// The step of one drag or key move.
         /// </summary>
-        public float FineStep
-        {
-            get { return fineStep; }
-            set { fineStep = value; }
-        }
+        public float FineStep { get; set; }
 
         /// <summary>
         /// True: the maximum is drawn at MinAngle and the minimum at MaxAngle.
         /// </summary>
-        public bool Invert
-        {
-            get { return invert; }
-            set { invert = value; LVThreadSafe.Repaint(this); }
-        }
+        public bool Invert { get; set; }
 
-        public float MaxAngle
-        {
-            get { return maxAngle; }
-            set { maxAngle = value; LVThreadSafe.Repaint(this); }
-        }
+        public float MaxAngle { get; set; }
 
-        public float MinAngle
-        {
-            get { return minAngle; }
-            set { minAngle = value; LVThreadSafe.Repaint(this); }
-        }
+        public float MinAngle { get; set; }
 
         public string MaxText
         {
             get { return maxText; }
-            set { maxText = value ?? ""; LVThreadSafe.Repaint(this); }
+            set { maxText = value; LVThreadSafe.Repaint(this); }
         }
 
         public string MinText
         {
             get { return minText; }
-            set { minText = value ?? ""; LVThreadSafe.Repaint(this); }
+            set { minText = value; LVThreadSafe.Repaint(this); }
         }
 
-        /// <summary>
-        /// The highest value; the value is brought within the range without an event.
-        /// </summary>
         public float MaxValue
         {
             get { return maxValue; }
-            set { maxValue = value; this.value = Clamp(this.value); LVThreadSafe.Repaint(this); }
+            set { maxValue = value; LVThreadSafe.Repaint(this); }
         }
 
-        /// <summary>
-        /// The lowest value; the value is brought within the range without an event.
-        /// </summary>
         public float MinValue
         {
             get { return minValue; }
-            set { minValue = value; this.value = Clamp(this.value); LVThreadSafe.Repaint(this); }
+            set { minValue = value; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
         /// The largest radius of the knob body, in pixels (it is drawn smaller when the control
         /// is too small).
         /// </summary>
-        public float Radius
-        {
-            get { return radius; }
-            set { radius = value; LVThreadSafe.Repaint(this); }
-        }
+        public float Radius { get; set; }
 
         /// <summary>
-        /// Whether the step arrows beside the value are shown (and clickable).
+        /// Held only (the stand-in draws no step arrows).
         /// </summary>
-        public bool ShowArrows
-        {
-            get { return showArrows; }
-            set { showArrows = value; LVThreadSafe.Repaint(this); }
-        }
+        public bool ShowArrows { get; set; }
 
         /// <summary>
-        /// The font of the limit texts and the value.
+        /// The font of the limit texts.
         /// </summary>
-        public Font TextFont
-        {
-            get { return textFont; }
-            set { textFont = value ?? defaultFont; LVThreadSafe.Repaint(this); }
-        }
+        public Font TextFont { get; set; }
 
         /// <summary>
         /// The angle between two tick marks, in degrees.
         /// </summary>
-        public float ThickMarkDegre
-        {
-            get { return thickMarkDegre; }
-            set { thickMarkDegre = value; LVThreadSafe.Repaint(this); }
-        }
+        public float ThickMarkDegre { get; set; }
 
-        public bool ThickMarkVisible
-        {
-            get { return thickMarkVisible; }
-            set { thickMarkVisible = value; LVThreadSafe.Repaint(this); }
-        }
+        public bool ThickMarkVisible { get; set; }
 
         /// <summary>
         /// The value, kept within MinValue..MaxValue; setting a different value raises
@@ -240,22 +190,6 @@ namespace RaltaLia.Windows.Forms
                     Step(-1);
                     e.Handled = true;
                     break;
-                case Keys.PageUp:
-                    Step(10);
-                    e.Handled = true;
-                    break;
-                case Keys.PageDown:
-                    Step(-10);
-                    e.Handled = true;
-                    break;
-                case Keys.Home:
-                    SetValue(minValue, true);
-                    e.Handled = true;
-                    break;
-                case Keys.End:
-                    SetValue(maxValue, true);
-                    e.Handled = true;
-                    break;
             }
         }
 
@@ -267,19 +201,6 @@ namespace RaltaLia.Windows.Forms
                 return;
             }
             Focus();
-            if (showArrows && GetValueBox().Contains(e.Location))
-            {
-                if (e.X < ArrowWidth)
-                {
-                    Step(-1);
-                    return;
-                }
-                if (e.X >= ClientSize.Width - ArrowWidth)
-                {
-                    Step(1);
-                    return;
-                }
-            }
             dragging = true;
             dragStart = e.Location;
             dragStartValue = value;
@@ -295,7 +216,7 @@ namespace RaltaLia.Windows.Forms
             }
             // Right and up increase, left and down decrease.
             int steps = ((e.X - dragStart.X) - (e.Y - dragStart.Y)) / PixelsPerStep;
-            SetValue(dragStartValue + steps * fineStep, true);
+            SetValue(dragStartValue + steps * FineStep, true);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
@@ -305,52 +226,26 @@ namespace RaltaLia.Windows.Forms
             Capture = false;
         }
 
-        protected override void OnMouseWheel(MouseEventArgs e)
-        {
-            base.OnMouseWheel(e);
-            Step(e.Delta / 120);
-        }
-
-        protected override void OnGotFocus(EventArgs e)
-        {
-            base.OnGotFocus(e);
-            Invalidate();
-        }
-
-        protected override void OnLostFocus(EventArgs e)
-        {
-            base.OnLostFocus(e);
-            Invalidate();
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            Invalidate();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            Color textColor = Enabled ? SystemColors.ControlText : SystemColors.GrayText;
 
-            // The dial takes a square at the top; the value box is at the bottom.
+            // The dial takes a square at the top; the limit texts are below its ends.
             int width = ClientSize.Width;
-            int dialSize = Math.Max(10, Math.Min(width, ClientSize.Height - ValueBoxHeight - textFont.Height - 4));
+            int dialSize = Math.Max(10, Math.Min(width, ClientSize.Height - TextFont.Height - 4));
             PointF center = new PointF(width / 2F, dialSize / 2F);
             float outer = dialSize / 2F - 2F;
-            float knob = Math.Max(4F, Math.Min(radius, outer - 9F));
+            float knob = Math.Max(4F, Math.Min(Radius, outer - 9F));
 
-            using (Pen tickPen = new Pen(textColor, 1.5F))
+            if (ThickMarkVisible && ThickMarkDegre > 0)
             {
-                if (thickMarkVisible && thickMarkDegre > 0)
+                using (Pen tickPen = new Pen(SystemColors.ControlText, 1.5F))
                 {
-                    float from = Math.Min(minAngle, maxAngle);
-                    float to = Math.Max(minAngle, maxAngle);
-                    float step = Math.Max(thickMarkDegre, 1F);
-                    for (float angle = from; angle <= to + 0.01F; angle += step)
+                    float from = Math.Min(MinAngle, MaxAngle);
+                    float to = Math.Max(MinAngle, MaxAngle);
+                    for (float angle = from; angle <= to + 0.01F; angle += ThickMarkDegre)
                     {
                         g.DrawLine(tickPen, PointAt(center, outer - 6F, angle), PointAt(center, outer, angle));
                     }
@@ -359,70 +254,33 @@ namespace RaltaLia.Windows.Forms
 
             // Knob body and pointer.
             RectangleF body = new RectangleF(center.X - knob, center.Y - knob, 2 * knob, 2 * knob);
-            using (LinearGradientBrush brush = new LinearGradientBrush(body,
-                Enabled ? Color.FromArgb(225, 225, 225) : SystemColors.Control,
-                Enabled ? Color.FromArgb(140, 140, 140) : SystemColors.ControlDark, 45F))
+            using (LinearGradientBrush brush = new LinearGradientBrush(body, Color.FromArgb(225, 225, 225), Color.FromArgb(140, 140, 140), 45F))
             {
                 g.FillEllipse(brush, body);
             }
             g.DrawEllipse(SystemPens.ControlDarkDark, body.X, body.Y, body.Width, body.Height);
             float valueAngle = AngleOf(value);
-            using (Pen pointer = new Pen(Enabled ? ForeColor : SystemColors.GrayText, 3F))
+            using (Pen pointer = new Pen(ForeColor, 3F))
             {
                 pointer.StartCap = LineCap.Round;
                 pointer.EndCap = LineCap.Round;
                 g.DrawLine(pointer, PointAt(center, knob * 0.25F, valueAngle), PointAt(center, knob * 0.85F, valueAngle));
             }
 
-            using (Brush textBrush = new SolidBrush(textColor))
             using (StringFormat centered = new StringFormat())
             {
                 centered.Alignment = StringAlignment.Center;
                 centered.LineAlignment = StringAlignment.Center;
-                centered.FormatFlags = StringFormatFlags.NoWrap;
-
-                // Limit texts below the ends of the scale.
-                DrawLimit(g, minText, AngleOf(minValue), center, outer, textBrush, centered);
-                DrawLimit(g, maxText, AngleOf(maxValue), center, outer, textBrush, centered);
-
-                // Value box, with the step arrows beside it.
-                Rectangle box = GetValueBox();
-                Rectangle field = showArrows ? Rectangle.Inflate(box, -ArrowWidth, 0) : box;
-                g.FillRectangle(Enabled ? SystemBrushes.Window : SystemBrushes.Control, field);
-                g.DrawRectangle(SystemPens.ControlDark, field);
-                g.DrawString(value.ToString("0.##"), textFont, textBrush, field, centered);
-                if (Focused)
-                {
-                    ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(field, -2, -2));
-                }
-                if (showArrows)
-                {
-                    int mid = box.Top + box.Height / 2;
-                    g.FillPolygon(textBrush, new Point[] {
-                        new Point(box.Left + 2, mid), new Point(box.Left + ArrowWidth - 3, mid - 6), new Point(box.Left + ArrowWidth - 3, mid + 6) });
-                    g.FillPolygon(textBrush, new Point[] {
-                        new Point(box.Right - 2, mid), new Point(box.Right - ArrowWidth + 3, mid - 6), new Point(box.Right - ArrowWidth + 3, mid + 6) });
-                }
+                DrawLimit(g, minText, AngleOf(minValue), center, outer, centered);
+                DrawLimit(g, maxText, AngleOf(maxValue), center, outer, centered);
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                defaultFont.Dispose();
-            }
-            base.Dispose(disposing);
         }
         #endregion
 
         #region Private Methods
         private void Step(int steps)
         {
-            if (steps != 0)
-            {
-                SetValue(value + steps * fineStep, true);
-            }
+            SetValue(value + steps * FineStep, true);
         }
 
         private void SetValue(float newValue, bool raise)
@@ -446,11 +304,7 @@ namespace RaltaLia.Windows.Forms
 
         private float Clamp(float v)
         {
-            if (minValue <= maxValue)
-            {
-                v = Math.Max(minValue, Math.Min(maxValue, v));
-            }
-            return v;
+            return Math.Max(minValue, Math.Min(maxValue, v));
         }
 
         /// <summary>
@@ -460,11 +314,11 @@ namespace RaltaLia.Windows.Forms
         {
             float span = maxValue - minValue;
             float t = span == 0 ? 0F : (Clamp(v) - minValue) / span;
-            if (invert)
+            if (Invert)
             {
                 t = 1F - t;
             }
-            return minAngle + t * (maxAngle - minAngle);
+            return MinAngle + t * (MaxAngle - MinAngle);
         }
 
         private static PointF PointAt(PointF center, float distance, float angle)
@@ -474,23 +328,13 @@ namespace RaltaLia.Windows.Forms
                               center.Y + (float)(distance * Math.Cos(radians)));
         }
 
-        private void DrawLimit(Graphics g, string text, float angle, PointF center, float outer, Brush brush, StringFormat format)
+        private void DrawLimit(Graphics g, string text, float angle, PointF center, float outer, StringFormat format)
         {
-            if (string.IsNullOrEmpty(text))
-            {
-                return;
-            }
             PointF end = PointAt(center, outer, angle);
-            SizeF size = g.MeasureString(text, textFont);
+            SizeF size = g.MeasureString(text, TextFont);
             float x = Math.Max(size.Width / 2F, Math.Min(ClientSize.Width - size.Width / 2F, end.X));
-            g.DrawString(text, textFont, brush, new PointF(x, end.Y + size.Height / 2F + 1F), format);
+            g.DrawString(text, TextFont, SystemBrushes.ControlText, new PointF(x, end.Y + size.Height / 2F + 1F), format);
         }
-
-        private Rectangle GetValueBox()
-        {
-            return new Rectangle(0, ClientSize.Height - ValueBoxHeight - 1, ClientSize.Width - 1, ValueBoxHeight);
-        }
-
         #endregion
     }
 }

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using RaltaLia.Windows.Forms;
@@ -69,18 +68,13 @@ namespace RaltaLia.Localization
 
         #region Public Methods
         /// <summary>
-        /// Starts afresh: forgets the cached resources and loads those of the entry assembly.
+        /// Starts afresh: forgets the cached resources.
         /// </summary>
         public static void InitializeResourceManager()
         {
             lock (sync)
             {
                 resourceManagers.Clear();
-            }
-            Assembly entry = Assembly.GetEntryAssembly();
-            if (entry != null)
-            {
-                GetTranslateResManager(entry);
             }
         }
 
@@ -91,7 +85,7 @@ namespace RaltaLia.Localization
         /// <param name="language">A culture name such as "fr" or "en-US".</param>
         public static void SetLanguage(string language)
         {
-            CultureInfo newCulture = new CultureInfo(language ?? "");
+            CultureInfo newCulture = new CultureInfo(language);
             lock (sync)
             {
                 LVLanguage.language = language;
@@ -128,10 +122,6 @@ namespace RaltaLia.Localization
         /// <returns>The resources, or null when the assembly has none.</returns>
         public static ResourceManager GetTranslateResManager(Assembly asm)
         {
-            if (asm == null)
-            {
-                throw new ArgumentNullException("asm");
-            }
             lock (sync)
             {
                 ResourceManager manager;
@@ -153,39 +143,24 @@ namespace RaltaLia.Localization
         /// </summary>
         public static void Translate(object container)
         {
-            if (container == null)
-            {
-                throw new ArgumentNullException("container");
-            }
             Control control = container as Control;
-            if (control != null)
+            if (control != null && control.IsHandleCreated && control.InvokeRequired)
             {
-                if (control.IsDisposed)
-                {
-                    Forget(container);
-                    return;
-                }
-                if (control.IsHandleCreated && control.InvokeRequired)
-                {
-                    control.Invoke(new Action<object>(Translate), container);
-                    return;
-                }
+                control.Invoke(new Action<object>(Translate), container);
+                return;
             }
             Remember(container);
 
             LVLanguagePropertyProvider provider = languagePropertyProviderHashtable[container] as LVLanguagePropertyProvider;
             if (provider != null)
             {
-                ResourceManager manager = GetContainerResources(container);
-                if (manager != null)
+                ResourceManager manager = ((ITranslatableContainer)container).GetRessMgr();
+                foreach (DictionaryEntry entry in provider.GetTranslationIDs())
                 {
-                    foreach (DictionaryEntry entry in provider.GetTranslationIDs())
+                    string text = manager.GetString((string)entry.Value, culture);
+                    if (text != null)
                     {
-                        string text = GetString(manager, (string)entry.Value);
-                        if (text != null && entry.Key.GetType().GetProperty("Text") != null)
-                        {
-                            LVThreadSafe.SetProperty(entry.Key, "Text", text);
-                        }
+                        LVThreadSafe.SetProperty(entry.Key, "Text", text);
                     }
                 }
             }
@@ -195,25 +170,6 @@ namespace RaltaLia.Localization
         #endregion
 
         #region Internal Methods
-        /// <summary>
-        /// The text of a key in the current language, or null when the resources lack it.
-        /// </summary>
-        internal static string GetString(ResourceManager manager, string key)
-        {
-            if (manager == null || string.IsNullOrEmpty(key))
-            {
-                return null;
-            }
-            try
-            {
-                return manager.GetString(key, culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                return null;
-            }
-        }
-
         /// <summary>
         /// Drops a container (a disposed form or panel) from the lists SetLanguage goes through.
         /// </summary>
@@ -230,64 +186,24 @@ namespace RaltaLia.Localization
         #region Private Methods
         private static string FindTranslationResource(Assembly asm)
         {
-            string[] names;
-            try
-            {
-                names = asm.GetManifestResourceNames();
-            }
-            catch (NotSupportedException)
-            {
-                return null; // dynamic assemblies
-            }
-            string found = null;
-            foreach (string name in names)
+            foreach (string name in asm.GetManifestResourceNames())
             {
                 if (name.EndsWith(TranslationResourceSuffix, StringComparison.Ordinal))
                 {
-                    // Prefer the one under the assembly's own name when there are several.
-                    if (found == null || name.StartsWith(asm.GetName().Name + ".", StringComparison.Ordinal))
-                    {
-                        found = name;
-                    }
+                    return name.Substring(0, name.Length - ".resources".Length);
                 }
             }
-            return found == null ? null : found.Substring(0, found.Length - ".resources".Length);
-        }
-
-        private static ResourceManager GetContainerResources(object container)
-        {
-            ITranslatableContainer translatable = container as ITranslatableContainer;
-            if (translatable != null)
-            {
-                return translatable.GetRessMgr();
-            }
-            return GetTranslateResManager(container.GetType().Assembly);
+            return null;
         }
 
         private static void CallOnTranslate(object container)
         {
-            ITranslatableContainer translatable = container as ITranslatableContainer;
-            if (translatable != null)
-            {
-                translatable.OnTranslate(container, EventArgs.Empty);
-                return;
-            }
-            // The framework's forms and panels have a public OnTranslate without implementing the
-            // interface.
+            // The framework's forms and panels have a public OnTranslate, whether they implement
+            // ITranslatableContainer or not.
             MethodInfo method = container.GetType().GetMethod("OnTranslate",
                 BindingFlags.Public | BindingFlags.Instance, null,
                 new Type[] { typeof(object), typeof(EventArgs) }, null);
-            if (method != null)
-            {
-                try
-                {
-                    method.Invoke(container, new object[] { container, EventArgs.Empty });
-                }
-                catch (TargetInvocationException ex)
-                {
-                    ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-                }
-            }
+            method.Invoke(container, new object[] { container, EventArgs.Empty });
         }
 
         private static void Remember(object container)

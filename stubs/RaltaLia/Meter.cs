@@ -4,7 +4,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -43,25 +42,11 @@ namespace RaltaLia.Windows.Forms
     /// </summary>
     public class LVMeterType
     {
-        private readonly string typeName;
-        private readonly int index;
         private readonly LVMeterFunction function;
 
         public LVMeterType(string typeName, int index, LVMeterFunction function)
         {
-            this.typeName = typeName;
-            this.index = index;
             this.function = function;
-        }
-
-        internal string TypeName
-        {
-            get { return typeName; }
-        }
-
-        internal int Index
-        {
-            get { return index; }
         }
 
         internal LVMeterFunction Function
@@ -76,8 +61,6 @@ namespace RaltaLia.Windows.Forms
     public class LVMeterFunction
     {
         private readonly List<MeterMode> modes = new List<MeterMode>();
-        private readonly List<string> groups = new List<string>();
-        private readonly List<int> indexes = new List<int>();
 
         /// <summary>
         /// Position (in the order added) of the current function.
@@ -85,20 +68,11 @@ namespace RaltaLia.Windows.Forms
         public int CurrentFunctionIndex { get; set; }
 
         /// <summary>
-        /// The modes of the current function; the first function when the index is out of range;
-        /// null when there is none.
+        /// The modes of the current function.
         /// </summary>
         internal MeterMode CurrentMode
         {
-            get
-            {
-                if (modes.Count == 0)
-                {
-                    return null;
-                }
-                int i = CurrentFunctionIndex;
-                return modes[i >= 0 && i < modes.Count ? i : 0];
-            }
+            get { return modes[CurrentFunctionIndex]; }
         }
 
         /// <summary>
@@ -106,12 +80,6 @@ namespace RaltaLia.Windows.Forms
         /// </summary>
         protected void AddFunction(string group, int index, MeterMode mode)
         {
-            if (mode == null)
-            {
-                throw new ArgumentNullException("mode");
-            }
-            groups.Add(group);
-            indexes.Add(index);
             modes.Add(mode);
         }
     }
@@ -124,7 +92,6 @@ namespace RaltaLia.Windows.Forms
     public abstract class MeterMode
     {
         private static readonly MeterUnits noUnits = new NoUnits();
-        private readonly List<string> names = new List<string>();
         private readonly List<MeterUnits> units = new List<MeterUnits>();
         private int defaultIndex;
 
@@ -133,7 +100,8 @@ namespace RaltaLia.Windows.Forms
         }
 
         /// <summary>
-        /// The selected mode. An index no mode has selects the default mode.
+        /// The selected mode. An index no mode has selects the default mode (GP sets 1 on a
+        /// one-mode meter).
         /// </summary>
         public int CurrentModeIndex { get; set; }
 
@@ -163,11 +131,6 @@ namespace RaltaLia.Windows.Forms
         /// </summary>
         protected void AddMode(string name, MeterUnits units, bool isDefault)
         {
-            if (units == null)
-            {
-                throw new ArgumentNullException("units");
-            }
-            names.Add(name);
             this.units.Add(units);
             if (isDefault)
             {
@@ -199,40 +162,19 @@ namespace RaltaLia.Windows.Forms
     /// </summary>
     public abstract class MeterUnits
     {
-        private readonly List<string> unitNames = new List<string>();
-        private readonly List<DeviceType> devices = new List<DeviceType>();
-        private readonly List<bool> defaults = new List<bool>();
+        private string currentSingleUnit = "";
 
         protected MeterUnits()
         {
         }
 
         /// <summary>
-        /// The unit shown by the meter: the default unit for <see cref="DeviceType.Meter"/>,
-        /// else the first default unit, else the first unit ("" when there is none).
+        /// The unit shown by the meter: the default unit for <see cref="DeviceType.Meter"/>
+        /// ("" when there is none).
         /// </summary>
         public string CurrentSingleUnit
         {
-            get
-            {
-                int found = -1;
-                for (int i = 0; i < unitNames.Count; i++)
-                {
-                    if (defaults[i] && devices[i] == DeviceType.Meter)
-                    {
-                        return unitNames[i];
-                    }
-                    if (defaults[i] && found < 0)
-                    {
-                        found = i;
-                    }
-                }
-                if (found < 0 && unitNames.Count > 0)
-                {
-                    found = 0;
-                }
-                return found < 0 ? "" : unitNames[found];
-            }
+            get { return currentSingleUnit; }
         }
 
         /// <summary>
@@ -245,9 +187,10 @@ namespace RaltaLia.Windows.Forms
         /// </summary>
         protected void AddUnit(string range, string unit, DeviceType device, bool isDefault)
         {
-            unitNames.Add(unit ?? "");
-            devices.Add(device);
-            defaults.Add(isDefault);
+            if (isDefault && device == DeviceType.Meter)
+            {
+                currentSingleUnit = unit;
+            }
         }
     }
     #endregion
@@ -275,22 +218,15 @@ namespace RaltaLia.Windows.Forms
         #endregion
 
         #region Fields
-        private static readonly StringFormat nameFormat = CreateFormat(StringAlignment.Near, StringAlignment.Near, true);
-        private static readonly StringFormat descriptionFormat = CreateFormat(StringAlignment.Near, StringAlignment.Near, false);
-        private static readonly StringFormat valueFormat = CreateFormat(StringAlignment.Far, StringAlignment.Center, true);
-        private static readonly StringFormat unitFormat = CreateFormat(StringAlignment.Far, StringAlignment.Near, true);
+        private static readonly StringFormat valueFormat = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
+        private static readonly StringFormat unitFormat = new StringFormat { Alignment = StringAlignment.Far };
         private readonly MeterMode noModes = new MeterMode.NoModes();
         private readonly Font nameFont;
         private readonly Font descriptionFont;
-        private readonly Font unitFont;
-        private bool active = true;
+        private readonly Font valueFont;
         private string description = "";
         private string meterName = "";
         private string precision = "#0.0";
-        private double digitalValMax = 9999;
-        private double digitalValMin = -9999;
-        private bool clipping;
-        private LVMeterType meterType;
         private string unit = "";
         private double value;
         #endregion
@@ -301,7 +237,7 @@ namespace RaltaLia.Windows.Forms
                 | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             nameFont = new Font(FontFamily.GenericSansSerif, 8.25F, FontStyle.Bold);
             descriptionFont = new Font(FontFamily.GenericSansSerif, 7F);
-            unitFont = new Font(FontFamily.GenericSansSerif, 8.25F);
+            valueFont = new Font(FontFamily.GenericSansSerif, 16F, FontStyle.Bold, GraphicsUnit.Pixel);
             Size = new Size(117, 109);
         }
 
@@ -313,46 +249,23 @@ namespace RaltaLia.Windows.Forms
         #endregion
 
         #region Properties
-        /// <summary>
-        /// An inactive meter shows dashes.
-        /// </summary>
-        public bool Active
-        {
-            get { return active; }
-            set { active = value; LVThreadSafe.Repaint(this); }
-        }
+        public bool Active { get; set; }
 
         public Range AnalogRange { get; set; }
 
         public double AnalogValue { get; set; }
 
-        /// <summary>
-        /// True: a value outside DigitalValMin..DigitalValMax shows the nearest limit; false: it
-        /// shows "OL".
-        /// </summary>
-        public bool Clipping
-        {
-            get { return clipping; }
-            set { clipping = value; LVThreadSafe.Repaint(this); }
-        }
+        public bool Clipping { get; set; }
 
         public string Description
         {
             get { return description; }
-            set { description = value ?? ""; LVThreadSafe.Repaint(this); }
+            set { description = value; LVThreadSafe.Repaint(this); }
         }
 
-        public double DigitalValMax
-        {
-            get { return digitalValMax; }
-            set { digitalValMax = value; LVThreadSafe.Repaint(this); }
-        }
+        public double DigitalValMax { get; set; }
 
-        public double DigitalValMin
-        {
-            get { return digitalValMin; }
-            set { digitalValMin = value; LVThreadSafe.Repaint(this); }
-        }
+        public double DigitalValMin { get; set; }
 
         public DisplayState DisplayState { get; set; }
 
@@ -367,33 +280,20 @@ namespace RaltaLia.Windows.Forms
         public string MeterName
         {
             get { return meterName; }
-            set { meterName = value ?? ""; LVThreadSafe.Repaint(this); }
+            set { meterName = value; LVThreadSafe.Repaint(this); }
         }
 
         /// <summary>
-        /// What the meter measures; its current mode gives the unit shown.
+        /// What the meter measures; its current mode gives the unit shown (<see cref="UpdateMode"/>).
         /// </summary>
-        public LVMeterType MeterType
-        {
-            get { return meterType; }
-            set
-            {
-                meterType = value;
-                unit = Modes.CurrentUnits.CurrentSingleUnit;
-                LVThreadSafe.Repaint(this);
-            }
-        }
+        public LVMeterType MeterType { get; set; }
 
         /// <summary>
         /// The modes of the meter type's current function (an empty set without a type).
         /// </summary>
         public MeterMode Modes
         {
-            get
-            {
-                MeterMode modes = meterType == null || meterType.Function == null ? null : meterType.Function.CurrentMode;
-                return modes ?? noModes;
-            }
+            get { return MeterType == null ? noModes : MeterType.Function.CurrentMode; }
         }
 
         /// <summary>
@@ -444,37 +344,23 @@ namespace RaltaLia.Windows.Forms
             base.OnPaint(e);
             Graphics g = e.Graphics;
             Rectangle client = ClientRectangle;
-            Color textColor = Enabled ? ForeColor : SystemColors.GrayText;
 
-            using (Brush textBrush = new SolidBrush(textColor))
+            using (Brush textBrush = new SolidBrush(ForeColor))
             {
                 // Name, then the description on up to two lines.
                 RectangleF nameRect = new RectangleF(3, 2, client.Width - 6, nameFont.Height);
-                g.DrawString(meterName, nameFont, textBrush, nameRect, nameFormat);
-                float top = nameRect.Bottom;
-                RectangleF descRect = new RectangleF(3, top, client.Width - 6, descriptionFont.Height * 2 + 2);
-                g.DrawString(description, descriptionFont, textBrush, descRect, descriptionFormat);
+                g.DrawString(meterName, nameFont, textBrush, nameRect);
+                RectangleF descRect = new RectangleF(3, nameRect.Bottom, client.Width - 6, descriptionFont.Height * 2 + 2);
+                g.DrawString(description, descriptionFont, textBrush, descRect);
 
                 // Readout box with the value, the unit below it.
-                float unitHeight = unitFont.Height + 2;
+                float unitHeight = Font.Height + 2;
                 RectangleF box = new RectangleF(4, descRect.Bottom + 2, client.Width - 8, client.Height - descRect.Bottom - 4 - unitHeight);
-                if (box.Height < 12)
-                {
-                    box.Height = 12;
-                }
                 g.FillRectangle(Brushes.Black, box);
-                g.DrawRectangle(SystemPens.ControlDark, box.X, box.Y, box.Width, box.Height);
-
-                string text = FormatValue();
-                using (Font valueFont = FitFont(g, text, box))
-                using (Brush valueBrush = new SolidBrush(Enabled ? Color.LimeGreen : Color.DarkGray))
-                {
-                    RectangleF inner = RectangleF.Inflate(box, -3, 0);
-                    g.DrawString(text, valueFont, valueBrush, inner, valueFormat);
-                }
+                g.DrawString(value.ToString(precision), valueFont, Brushes.LimeGreen, RectangleF.Inflate(box, -3, 0), valueFormat);
 
                 RectangleF unitRect = new RectangleF(4, box.Bottom + 1, client.Width - 8, unitHeight);
-                g.DrawString(unit, unitFont, textBrush, unitRect, unitFormat);
+                g.DrawString(unit, Font, textBrush, unitRect, unitFormat);
             }
         }
 
@@ -484,69 +370,10 @@ namespace RaltaLia.Windows.Forms
             {
                 nameFont.Dispose();
                 descriptionFont.Dispose();
-                unitFont.Dispose();
+                valueFont.Dispose();
             }
             base.Dispose(disposing);
         }
-        #endregion
-
-        #region Private Methods
-        /// <summary>
-        /// The text of the readout.
-        /// </summary>
-        private string FormatValue()
-        {
-            if (!active)
-            {
-                return "---";
-            }
-            double shown = value;
-            if (shown > digitalValMax || shown < digitalValMin)
-            {
-                if (!clipping)
-                {
-                    return "OL";
-                }
-                shown = Math.Max(digitalValMin, Math.Min(digitalValMax, shown));
-            }
-            try
-            {
-                return shown.ToString(precision);
-            }
-            catch (FormatException)
-            {
-                return shown.ToString("G4");
-            }
-        }
-
-        private Font FitFont(Graphics g, string text, RectangleF box)
-        {
-            float size = Math.Max(6F, Math.Min(16F, box.Height * 0.55F));
-            while (true)
-            {
-                Font font = new Font(FontFamily.GenericSansSerif, size, FontStyle.Bold, GraphicsUnit.Pixel);
-                if (size <= 6F || g.MeasureString(text, font).Width <= box.Width - 6)
-                {
-                    return font;
-                }
-                font.Dispose();
-                size -= 1F;
-            }
-        }
-
-        private static StringFormat CreateFormat(StringAlignment horizontal, StringAlignment vertical, bool singleLine)
-        {
-            StringFormat format = new StringFormat();
-            format.Alignment = horizontal;
-            format.LineAlignment = vertical;
-            format.Trimming = StringTrimming.EllipsisCharacter;
-            if (singleLine)
-            {
-                format.FormatFlags = StringFormatFlags.NoWrap;
-            }
-            return format;
-        }
-
         #endregion
     }
     #endregion

@@ -7,7 +7,6 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Globalization;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -25,37 +24,13 @@ namespace RaltaLia.Windows.Forms
         /// <summary>
         /// Sets the named property of <paramref name="target"/> to the text of
         /// <paramref name="resKey"/> in the resources of <paramref name="resourceType"/>
-        /// (a strongly typed resource class). A key the resources lack leaves the property.
+        /// (a strongly typed resource class), in the language set by LVLanguage.SetLanguage.
+        /// A key the resources lack leaves the property. The callers give the fifth argument
+        /// only as the literal null.
         /// </summary>
-        public static void SetPropertyFromResKey(object target, Type resourceType, string resKey, string propertyName)
+        public static void SetPropertyFromResKey(object target, Type resourceType, string resKey, string propertyName, object unused = null)
         {
-            SetPropertyFromResKey(target, resourceType, resKey, propertyName, null);
-        }
-
-        /// <summary>
-        /// As the four-argument shape, reading the text in <paramref name="culture"/>; null means
-        /// the language set by LVLanguage.SetLanguage (or the thread's UI culture).
-        /// </summary>
-        public static void SetPropertyFromResKey(object target, Type resourceType, string resKey, string propertyName, CultureInfo culture)
-        {
-            if (target == null)
-            {
-                throw new ArgumentNullException("target");
-            }
-            if (resourceType == null)
-            {
-                throw new ArgumentNullException("resourceType");
-            }
-            ResourceManager manager = GetResourceManager(resourceType);
-            string text;
-            try
-            {
-                text = manager.GetString(resKey, culture ?? LVLanguage.Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                text = null;
-            }
+            string text = GetResourceManager(resourceType).GetString(resKey, LVLanguage.Culture);
             if (text != null)
             {
                 SetProperty(target, propertyName, text);
@@ -67,10 +42,6 @@ namespace RaltaLia.Windows.Forms
         /// </summary>
         public static void SetText(Control control, string text)
         {
-            if (control == null)
-            {
-                throw new ArgumentNullException("control");
-            }
             SetProperty(control, "Text", text);
         }
 
@@ -81,22 +52,11 @@ namespace RaltaLia.Windows.Forms
         internal static void SetProperty(object target, string propertyName, object value)
         {
             PropertyInfo property = target.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
-            if (property == null || !property.CanWrite)
-            {
-                throw new ArgumentException(target.GetType().Name + " has no writable property " + propertyName + ".", "propertyName");
-            }
             Control control = target as Control;
-            if (control != null)
+            if (control != null && control.IsHandleCreated && control.InvokeRequired)
             {
-                if (control.IsDisposed)
-                {
-                    return;
-                }
-                if (control.IsHandleCreated && control.InvokeRequired)
-                {
-                    control.Invoke(new MethodInvoker(delegate { property.SetValue(target, value, null); }));
-                    return;
-                }
+                control.Invoke(new MethodInvoker(delegate { property.SetValue(target, value, null); }));
+                return;
             }
             property.SetValue(target, value, null);
         }
@@ -106,20 +66,13 @@ namespace RaltaLia.Windows.Forms
         /// </summary>
         internal static void Repaint(Control control)
         {
-            if (!control.IsHandleCreated || control.IsDisposed)
+            if (!control.IsHandleCreated)
             {
                 return;
             }
             if (control.InvokeRequired)
             {
-                try
-                {
-                    control.BeginInvoke(new MethodInvoker(control.Invalidate));
-                }
-                catch (InvalidOperationException)
-                {
-                    // The handle went away meanwhile.
-                }
+                control.BeginInvoke(new MethodInvoker(control.Invalidate));
                 return;
             }
             control.Invalidate();
@@ -130,8 +83,7 @@ namespace RaltaLia.Windows.Forms
             // Strongly typed resource classes expose their manager as a static property.
             PropertyInfo property = resourceType.GetProperty("ResourceManager",
                 BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            ResourceManager manager = property == null ? null : property.GetValue(null, null) as ResourceManager;
-            return manager ?? new ResourceManager(resourceType);
+            return (ResourceManager)property.GetValue(null, null);
         }
     }
     #endregion
@@ -161,9 +113,7 @@ namespace RaltaLia.Windows.Forms
         {
             foreach (MenuItem item in items)
             {
-                item.Click -= OnItemClick;
                 item.Click += OnItemClick;
-                item.Popup -= OnItemPopup;
                 item.Popup += OnItemPopup;
                 HookItems(item.MenuItems);
             }
@@ -171,30 +121,17 @@ namespace RaltaLia.Windows.Forms
 
         private void OnItemClick(object sender, EventArgs e)
         {
-            LVModuleForm form = GetForm() as LVModuleForm;
-            if (form != null)
-            {
-                form.RaiseMenuItemClick(sender, new LVModuleMenuEventArgs(GetId(sender)));
-            }
+            ((LVModuleForm)GetForm()).RaiseMenuItemClick(sender, new LVModuleMenuEventArgs(IdProvider.GetId(sender)));
         }
 
         private void OnItemPopup(object sender, EventArgs e)
         {
-            LVModuleForm form = GetForm() as LVModuleForm;
-            if (form != null)
-            {
-                form.RaiseMenuPopUp(sender, new LVModuleMenuEventArgs(GetId(sender)));
-            }
-        }
-
-        private string GetId(object item)
-        {
-            return IdProvider == null ? "" : IdProvider.GetId(item) ?? "";
+            ((LVModuleForm)GetForm()).RaiseMenuPopUp(sender, new LVModuleMenuEventArgs(IdProvider.GetId(sender)));
         }
     }
 
     /// <summary>
-    /// The id of the menu item that raised a Click or Popup ("" when it has none).
+    /// The id of the menu item that raised a Click or Popup (null when it has none).
     /// </summary>
     public class LVModuleMenuEventArgs : EventArgs
     {
@@ -223,40 +160,22 @@ namespace RaltaLia.Windows.Forms
     {
         private readonly Hashtable ids = new Hashtable();
 
-        public LVIdPropertyProvider()
-        {
-        }
-
         public LVIdPropertyProvider(IContainer container)
         {
-            if (container != null)
-            {
-                container.Add(this);
-            }
+            container.Add(this);
         }
 
         /// <summary>
-        /// Sets (or, with null or "", removes) the id of a menu item.
+        /// Sets the id of a menu item.
         /// </summary>
         public void SetId(object component, string id)
         {
-            if (component == null)
-            {
-                throw new ArgumentNullException("component");
-            }
-            if (string.IsNullOrEmpty(id))
-            {
-                ids.Remove(component);
-            }
-            else
-            {
-                ids[component] = id;
-            }
+            ids[component] = id;
         }
 
         internal string GetId(object component)
         {
-            return component == null ? null : (string)ids[component];
+            return (string)ids[component];
         }
     }
 
@@ -269,34 +188,19 @@ namespace RaltaLia.Windows.Forms
     {
         private readonly OrderedDictionary keys = new OrderedDictionary();
 
-        public LVLanguagePropertyProvider()
-        {
-        }
-
         public LVLanguagePropertyProvider(IContainer container)
         {
-            if (container != null)
-            {
-                container.Add(this);
-            }
+            container.Add(this);
         }
 
         /// <summary>
-        /// Sets (or, with null or "", removes) the resource key of a component's Text.
+        /// Sets the resource key of a component's Text.
         /// </summary>
         public void SetTranslationID(object target, string key)
         {
-            if (target == null)
-            {
-                throw new ArgumentNullException("target");
-            }
             lock (keys)
             {
-                keys.Remove(target);
-                if (!string.IsNullOrEmpty(key))
-                {
-                    keys.Add(target, key);
-                }
+                keys[target] = key;
             }
         }
 
@@ -311,18 +215,6 @@ namespace RaltaLia.Windows.Forms
                 keys.CopyTo(entries, 0);
                 return entries;
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                lock (keys)
-                {
-                    keys.Clear();
-                }
-            }
-            base.Dispose(disposing);
         }
     }
     #endregion
