@@ -11,7 +11,6 @@ using System.Runtime.Serialization.Formatters;
 
 using RaltaLia.Acq;
 using RaltaLia.AcqInterfaces;
-using RaltaLia.LVDacEms.LVEmsCommon;
 
 namespace RaltaLia.LVDacEms
 {
@@ -34,13 +33,9 @@ namespace RaltaLia.LVDacEms
         public const int FrameLength = 7;
 
         private readonly object sync = new object();
-        private readonly SortedDictionary<int, Module9063> modules = new SortedDictionary<int, Module9063>();
+        private readonly Dictionary<int, Module9063> modules = new Dictionary<int, Module9063>();
         private readonly List<LVBasicAcqDataProvider> providers = new List<LVBasicAcqDataProvider>();
         private readonly List<IChannel> channels = new List<IChannel>();
-        private TextWriter output = TextWriter.Synchronized(Console.Out);
-        private float[] frame;
-        private float[] frame8960;
-        private float iac, vac, idc, hz;
         private bool rangesLow;
         #endregion
 
@@ -56,7 +51,7 @@ namespace RaltaLia.LVDacEms
             AcqService service = new AcqService();
             foreach (int port in ports)
             {
-                service.channels.Add(RegisterChannel("LVDacEmsAcq." + port + "." + Guid.NewGuid().ToString("N"), port));
+                service.channels.Add(RegisterChannel("LVDacEmsAcq." + port, port));
             }
             RemotingServices.Marshal(service, ObjectUri);
             return service;
@@ -66,7 +61,7 @@ namespace RaltaLia.LVDacEms
         /// Registers a TCP channel that serves on <paramref name="port"/> (0 = any free port) with
         /// a binary formatter that accepts every type, and can call out.
         /// </summary>
-        public static TcpChannel RegisterChannel(string name, int port)
+        private static TcpChannel RegisterChannel(string name, int port)
         {
             IDictionary props = new Hashtable();
             props["name"] = name;
@@ -100,57 +95,38 @@ namespace RaltaLia.LVDacEms
         /// <summary>
         /// Where the modules print the calls they get (Console.Out by default).
         /// </summary>
-        public TextWriter Output
-        {
-            get { return output; }
-            set { output = TextWriter.Synchronized(value ?? TextWriter.Null); }
-        }
+        public TextWriter Output { get; set; } = Console.Out;
 
         /// <summary>
         /// The 9063 frame values (7 raw values), null until typed: no GaldaRioData frame is sent
         /// before.
         /// </summary>
-        public float[] Frame
-        {
-            get { return (float[])frame?.Clone(); }
-            set
-            {
-                if (value != null && value.Length != FrameLength)
-                {
-                    throw new ArgumentException("a 9063 frame has " + FrameLength + " values");
-                }
-                frame = (float[])value?.Clone();
-            }
-        }
+        public float[] Frame { get; set; }
 
         /// <summary>
         /// The 8960 values, null until typed: no GaldaRio8960DataScada frame is sent before.
         /// </summary>
-        public float[] Frame8960
-        {
-            get { return (float[])frame8960?.Clone(); }
-            set { frame8960 = (float[])value?.Clone(); }
-        }
+        public float[] Frame8960 { get; set; }
 
         /// <summary>
         /// RMS of the AC current input (IAC).
         /// </summary>
-        public float Iac { get { return iac; } set { iac = value; } }
+        public float Iac { get; set; }
 
         /// <summary>
         /// RMS of the AC voltage input (VAC).
         /// </summary>
-        public float Vac { get { return vac; } set { vac = value; } }
+        public float Vac { get; set; }
 
         /// <summary>
         /// The DC current input (IDC).
         /// </summary>
-        public float Idc { get { return idc; } set { idc = value; } }
+        public float Idc { get; set; }
 
         /// <summary>
         /// Frequency of the AC inputs.
         /// </summary>
-        public float Hz { get { return hz; } set { hz = value; } }
+        public float Hz { get; set; }
 
         /// <summary>
         /// Sets the four SCADA measurements at once.
@@ -204,14 +180,6 @@ namespace RaltaLia.LVDacEms
         }
 
         /// <summary>
-        /// The modules created so far, by index.
-        /// </summary>
-        public IList<Module9063> Modules
-        {
-            get { lock (sync) { return new List<Module9063>(modules.Values); } }
-        }
-
-        /// <summary>
         /// The providers created so far, in order.
         /// </summary>
         public IList<LVBasicAcqDataProvider> Providers
@@ -227,10 +195,6 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public object CreateMultiInstance(Type type, int instanceIndex, object[] args)
         {
-            if (type != typeof(LVBasicAcqDataProvider))
-            {
-                throw new ArgumentException("no multi-instance " + type + " here");
-            }
             LVBasicAcqDataProvider provider = new LVBasicAcqDataProvider();
             lock (sync)
             {
@@ -244,10 +208,6 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public object GetMultiInstanceOf(Type type, int instanceIndex)
         {
-            if (type != typeof(IEmsDaiController))
-            {
-                throw new ArgumentException("no multi-instance " + type + " here");
-            }
             return GetModule(instanceIndex);
         }
         #endregion

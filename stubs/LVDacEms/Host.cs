@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting.Channels;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using RaltaLia.LVDacEms.LVEmsCommon;
@@ -54,21 +53,12 @@ namespace RaltaLia.LVDacEms
             { "load", "load FILE" },
             { "ask", "ask" },
             { "close", "close" },
-            { "help", "help" },
         };
 
         private readonly TextWriter output;
-        private object savedState;
         #endregion
 
         #region Constructor
-        /// <summary>
-        /// A host over <paramref name="service"/>, printing to Console.Out.
-        /// </summary>
-        public Host(AcqService service) : this(service, Console.Out)
-        {
-        }
-
         /// <summary>
         /// A host over <paramref name="service"/> (the devices the console commands set),
         /// printing to <paramref name="output"/>.
@@ -76,7 +66,7 @@ namespace RaltaLia.LVDacEms
         public Host(AcqService service, TextWriter output)
         {
             Service = service;
-            this.output = TextWriter.Synchronized(output ?? TextWriter.Null);
+            this.output = output;
             Events = new HostEvents();
             Events.Loaded += e => Print("event Loaded: instance " + e.InstanceIndex);
             Events.Closing += e => Print("event Closing: instance " + e.InstanceIndex);
@@ -107,14 +97,6 @@ namespace RaltaLia.LVDacEms
         /// The instrument's form proxy, after <see cref="Connect"/>.
         /// </summary>
         public IWindowsFormProxy Proxy { get; private set; }
-
-        /// <summary>
-        /// The state the instrument last sent with SavingState (null before).
-        /// </summary>
-        public object SavedState
-        {
-            get { return savedState; }
-        }
         #endregion
 
         #region Host calls
@@ -124,16 +106,10 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void Connect(int port)
         {
-            EnsureCallbackChannel();
             LVAppFactory factory = (LVAppFactory)Activator.GetObject(typeof(LVAppFactory),
                 "tcp://localhost:" + port + "/GaldaRioFactory.rem");
             IInstrument instrument = (IInstrument)factory.CreateInstance(typeof(IInstrument), null);
             IWindowsFormProxy proxy = (IWindowsFormProxy)factory.CreateInstance(typeof(IWindowsFormProxy), null);
-            if (instrument == null || proxy == null)
-            {
-                throw new InvalidOperationException("the instrument on port " + port + " gave no " +
-                    (instrument == null ? "IInstrument" : "IWindowsFormProxy"));
-            }
 
             instrument.Loaded += Events.OnLoaded;
             instrument.Closing += Events.OnClosing;
@@ -152,7 +128,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void AvailablePackages(params int[] packages9063)
         {
-            RequireProxy().AvailablePackages(packages9063, 0);
+            Proxy.AvailablePackages(packages9063, 0);
         }
 
         /// <summary>
@@ -160,7 +136,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void SetACNetwork(ACNetwork network)
         {
-            RequireProxy().SetACNetwork(network);
+            Proxy.SetACNetwork(network);
         }
 
         /// <summary>
@@ -170,11 +146,11 @@ namespace RaltaLia.LVDacEms
         {
             if (available)
             {
-                RequireProxy().Set8960Available();
+                Proxy.Set8960Available();
             }
             else
             {
-                RequireProxy().Set8960NotAvailable();
+                Proxy.Set8960NotAvailable();
             }
         }
 
@@ -183,7 +159,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void SetDAIOpened(int moduleIndex)
         {
-            RequireProxy().SetDAIOpened(moduleIndex);
+            Proxy.SetDAIOpened(moduleIndex);
         }
 
         /// <summary>
@@ -191,7 +167,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void SetDAIClosed()
         {
-            RequireProxy().SetDAIClosed();
+            Proxy.SetDAIClosed();
         }
 
         /// <summary>
@@ -199,7 +175,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void SetConnectionState(string serialNumber, ConnectionState state)
         {
-            RequireProxy().SetConnectionState(serialNumber, state);
+            Proxy.SetConnectionState(serialNumber, state);
         }
 
         /// <summary>
@@ -207,7 +183,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public ConnectionState GetConnectionState()
         {
-            return RequireProxy().GetConnectionState();
+            return Proxy.GetConnectionState();
         }
 
         /// <summary>
@@ -215,7 +191,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void Stop()
         {
-            RequireProxy().StopGeneratorCtrl();
+            Proxy.StopGeneratorCtrl();
         }
 
         /// <summary>
@@ -223,7 +199,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void Reconnect()
         {
-            RequireProxy().ReconnectGeneratorCtrl();
+            Proxy.ReconnectGeneratorCtrl();
         }
 
         /// <summary>
@@ -231,7 +207,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void SetLanguage(string code)
         {
-            RequireProxy().SetLanguage(code);
+            Proxy.SetLanguage(code);
         }
 
         /// <summary>
@@ -239,13 +215,12 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void GetTable(out string instrument, out string instrumentName, out LVRecordSetting[] columns, out LVRecordData[] values)
         {
-            IWindowsFormProxy proxy = RequireProxy();
             instrument = "";
             instrumentName = "";
             ArrayList settings = new ArrayList();
             ArrayList data = new ArrayList();
-            proxy.GetTableSetting(ref instrument, ref instrumentName, ref settings);
-            proxy.GetTableData(ref data);
+            Proxy.GetTableSetting(ref instrument, ref instrumentName, ref settings);
+            Proxy.GetTableData(ref data);
             columns = settings.Cast<LVRecordSetting>().ToArray();
             values = data.Cast<LVRecordData>().ToArray();
         }
@@ -259,19 +234,12 @@ namespace RaltaLia.LVDacEms
             LVRecordSetting[] columns;
             LVRecordData[] values;
             GetTable(out instrument, out instrumentName, out columns, out values);
-            StringWriter text = new StringWriter(CultureInfo.InvariantCulture);
-            text.WriteLine("table " + instrument + " (" + instrumentName + "): " + columns.Length + " columns, " + values.Length + " values");
-            for (int i = 0; i < Math.Max(columns.Length, values.Length); i++)
+            Print("table " + instrument + " (" + instrumentName + "): " + columns.Length + " columns, " + values.Length + " values");
+            for (int i = 0; i < columns.Length; i++)
             {
-                string column = i < columns.Length
-                    ? columns[i].ColumnName + (string.IsNullOrEmpty(columns[i].Unit) ? "" : " [" + columns[i].Unit + "]")
-                    : "(no column)";
-                string value = i < values.Length
-                    ? values[i].Value.ToString(CultureInfo.InvariantCulture) + (values[i].ColumnName == (i < columns.Length ? columns[i].ColumnName : null) ? "" : "  [value of " + values[i].ColumnName + "]")
-                    : "(no value)";
-                text.WriteLine("  " + column + " = " + value);
+                Print("  " + columns[i].ColumnName + (string.IsNullOrEmpty(columns[i].Unit) ? "" : " [" + columns[i].Unit + "]")
+                    + " = " + values[i].Value.ToString(CultureInfo.InvariantCulture));
             }
-            output.Write(text.ToString());
         }
 
         /// <summary>
@@ -279,12 +247,12 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void Save(string file)
         {
-            IEmsSerializable state = RequireProxy().GetSettings();
+            IEmsSerializable state = Proxy.GetSettings();
             using (FileStream stream = File.Create(file))
             {
                 new BinaryFormatter().Serialize(stream, state);
             }
-            Print("saved " + (state == null ? "null" : state.GetType().Name) + " to " + file);
+            Print("saved " + state.GetType().Name + " to " + file);
         }
 
         /// <summary>
@@ -292,13 +260,12 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void Load(string file)
         {
-            IWindowsFormProxy proxy = RequireProxy();
             object state;
             using (FileStream stream = File.OpenRead(file))
             {
                 state = new BinaryFormatter().Deserialize(stream);
             }
-            proxy.SetSettings((IEmsSerializable)state, "");
+            Proxy.SetSettings((IEmsSerializable)state, "");
             Print("loaded " + state.GetType().Name + " from " + file);
         }
 
@@ -307,10 +274,6 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void AskData()
         {
-            if (Instrument == null)
-            {
-                throw new InvalidOperationException("not connected");
-            }
             Instrument.AskData();
         }
 
@@ -319,7 +282,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void Close()
         {
-            RequireProxy().Close();
+            Proxy.Close();
         }
         #endregion
 
@@ -330,7 +293,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public bool Execute(string line)
         {
-            string[] words = (line ?? "").Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
             {
                 return true;
@@ -370,10 +333,6 @@ namespace RaltaLia.LVDacEms
             int number;
             switch (command)
             {
-                case "help":
-                    Print(Usage);
-                    return true;
-
                 #region Devices
                 case "frame":
                     if (!ParseFloats(args, out numbers) || numbers.Length != AcqService.FrameLength)
@@ -537,37 +496,9 @@ namespace RaltaLia.LVDacEms
         #endregion
 
         #region Private methods
-        /// <summary>
-        /// The proxy, or an exception before <see cref="Connect"/>.
-        /// </summary>
-        private IWindowsFormProxy RequireProxy()
-        {
-            if (Proxy == null)
-            {
-                throw new InvalidOperationException("not connected");
-            }
-            return Proxy;
-        }
-
-        /// <summary>
-        /// The instrument calls the event sink back: this process needs a channel that listens.
-        /// Registers one on any free port if none is registered yet.
-        /// </summary>
-        private static void EnsureCallbackChannel()
-        {
-            lock (typeof(Host))
-            {
-                if (!ChannelServices.RegisteredChannels.OfType<IChannelReceiver>().Any())
-                {
-                    AcqService.RegisterChannel("LVDacEmsHost.Callbacks", 0);
-                }
-            }
-        }
-
         private void OnSavingState(LVSavedStateEventArgs e)
         {
-            savedState = e.State;
-            Print("event SavingState: " + (e.StateType == null ? "?" : e.StateType.Name));
+            Print("event SavingState: " + e.StateType.Name);
         }
 
         private void OnRangeUpdateNeeded(int rangeSelection, int module9063Index)

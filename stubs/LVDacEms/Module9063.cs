@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 
 using RaltaLia.Acq;
@@ -34,12 +33,6 @@ namespace RaltaLia.LVDacEms
         private readonly Dictionary<string, string> toldText = new Dictionary<string, string>();
         private readonly Input[][] meteringInputs = new Input[MeteringChannels][];
         private readonly Dictionary<int, int> baseFrequencies = new Dictionary<int, int>();
-        private int samplesPerInput;
-        private int cycles;
-        private bool opened;
-        private bool powerOn;
-        private bool meteringStarted;
-        private bool rangesLow;
         private int refreshCount;
         #endregion
 
@@ -71,19 +64,9 @@ namespace RaltaLia.LVDacEms
         public string SerialNumber { get; }
 
         /// <summary>
-        /// Every setter call told so far: call name → last value. A per-channel call is named
-        /// with its channel, e.g. "SetMeteringInputs[1]" (value an Input[]) or
-        /// "SetBaseFrequency[0]"; OpenGeneratorCtrl/CloseGeneratorCtrl are "GeneratorCtrlOpened"
-        /// (true/false).
-        /// </summary>
-        public IDictionary<string, object> Told
-        {
-            get { lock (sync) { return new Dictionary<string, object>(told); } }
-        }
-
-        /// <summary>
-        /// The last value of the call <paramref name="name"/> (see <see cref="Told"/>), null if
-        /// never told.
+        /// The last value of the setter call <paramref name="name"/>, null if never told. A
+        /// per-channel call is named with its channel, e.g. "SetBaseFrequency[0]";
+        /// OpenGeneratorCtrl/CloseGeneratorCtrl are "GeneratorCtrlOpened" (true/false).
         /// </summary>
         public object GetTold(string name)
         {
@@ -99,7 +82,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public Input[] GetMeteringInputs(int channel)
         {
-            lock (sync) { return (Input[])meteringInputs[channel].Clone(); }
+            return meteringInputs[channel];
         }
 
         /// <summary>
@@ -117,27 +100,22 @@ namespace RaltaLia.LVDacEms
         /// <summary>
         /// Samples per metering input, 0 until told.
         /// </summary>
-        public int SamplesPerInput { get { lock (sync) { return samplesPerInput; } } }
+        public int SamplesPerInput { get; private set; }
 
         /// <summary>
         /// Cycles of the base frequency the samples span, 0 until told.
         /// </summary>
-        public int Cycles { get { lock (sync) { return cycles; } } }
+        public int Cycles { get; private set; }
 
         /// <summary>
         /// Whether the generator controller is open (OpenGeneratorCtrl, until CloseGeneratorCtrl).
         /// </summary>
-        public bool Opened { get { lock (sync) { return opened; } } }
+        public bool Opened { get; private set; }
 
         /// <summary>
         /// Whether the generator controller's power is on.
         /// </summary>
-        public bool PowerOn { get { lock (sync) { return powerOn; } } }
-
-        /// <summary>
-        /// The last SetStartMeteringAcq value.
-        /// </summary>
-        public bool MeteringStarted { get { lock (sync) { return meteringStarted; } } }
+        public bool PowerOn { get; private set; }
 
         /// <summary>
         /// Number of RefreshGeneratorCtrl calls received.
@@ -147,11 +125,7 @@ namespace RaltaLia.LVDacEms
         /// <summary>
         /// Input ranges: false = E5/HIGH on inputs 0..3, true = E4/LOW.
         /// </summary>
-        public bool RangesLow
-        {
-            get { lock (sync) { return rangesLow; } }
-            set { lock (sync) { rangesLow = value; } }
-        }
+        public bool RangesLow { get; set; }
         #endregion
 
         #region IEmsDaiController: reads
@@ -172,7 +146,7 @@ namespace RaltaLia.LVDacEms
             {
                 int frequency;
                 baseFrequencies.TryGetValue(channel, out frequency);
-                return cycles == 0 ? 0f : (float)frequency * samplesPerInput / cycles;
+                return Cycles == 0 ? 0f : (float)frequency * SamplesPerInput / Cycles;
             }
         }
 
@@ -197,14 +171,14 @@ namespace RaltaLia.LVDacEms
         /// <summary>Opens the generator controller.</summary>
         public void OpenGeneratorCtrl()
         {
-            lock (sync) { opened = true; }
+            Opened = true;
             Tell("GeneratorCtrlOpened", true, "OpenGeneratorCtrl()");
         }
 
         /// <summary>Closes the generator controller.</summary>
         public void CloseGeneratorCtrl()
         {
-            lock (sync) { opened = false; }
+            Opened = false;
             Tell("GeneratorCtrlOpened", false, "CloseGeneratorCtrl()");
         }
 
@@ -217,7 +191,7 @@ namespace RaltaLia.LVDacEms
         /// <summary>Switches the generator controller on or off.</summary>
         public void SetGeneratorCtrlPower(bool on)
         {
-            lock (sync) { powerOn = on; }
+            PowerOn = on;
             Tell("SetGeneratorCtrlPower", on);
         }
 
@@ -295,12 +269,8 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public void SetMeteringInputs(int channel, ArrayList inputs)
         {
-            if (channel < 0 || channel >= MeteringChannels)
-            {
-                throw new ArgumentOutOfRangeException(nameof(channel), channel, "metering channels are 0.." + (MeteringChannels - 1));
-            }
-            Input[] list = inputs == null ? new Input[0] : inputs.Cast<Input>().ToArray();
-            lock (sync) { meteringInputs[channel] = list; }
+            Input[] list = inputs.Cast<Input>().ToArray();
+            meteringInputs[channel] = list;
             Tell("SetMeteringInputs[" + channel + "]", list,
                 "SetMeteringInputs(" + channel + ", [" + string.Join(", ", list) + "])");
         }
@@ -308,14 +278,14 @@ namespace RaltaLia.LVDacEms
         /// <summary>Sets the number of samples taken per metering input.</summary>
         public void SetNbSamplePerInput(int samples)
         {
-            lock (sync) { samplesPerInput = samples; }
+            SamplesPerInput = samples;
             Tell("SetNbSamplePerInput", samples);
         }
 
         /// <summary>Sets the number of base-frequency cycles the samples span.</summary>
         public void SetNbCycles(int cycles)
         {
-            lock (sync) { this.cycles = cycles; }
+            Cycles = cycles;
             Tell("SetNbCycles", cycles);
         }
 
@@ -330,7 +300,6 @@ namespace RaltaLia.LVDacEms
         /// <summary>Starts or stops the metering acquisition.</summary>
         public void SetStartMeteringAcq(bool start)
         {
-            lock (sync) { meteringStarted = start; }
             Tell("SetStartMeteringAcq", start);
         }
         #endregion
@@ -344,21 +313,9 @@ namespace RaltaLia.LVDacEms
         public void RefreshGeneratorCtrl(PoolAdding mode)
         {
             lock (sync) { refreshCount++; }
-            // One frame per type, shared by the providers of that type.
-            Dictionary<Type, LVAcqData> frames = new Dictionary<Type, LVAcqData>();
             foreach (LVBasicAcqDataProvider provider in service.Providers)
             {
-                Type dataType = provider.DataType;
-                if (provider.ModuleIndex != Index || dataType == null)
-                {
-                    continue;
-                }
-                LVAcqData frame;
-                if (!frames.TryGetValue(dataType, out frame))
-                {
-                    frame = MakeFrame(dataType);
-                    frames.Add(dataType, frame);
-                }
+                LVAcqData frame = provider.ModuleIndex == Index ? MakeFrame(provider.DataType) : null;
                 if (frame != null)
                 {
                     provider.Post(frame);
@@ -370,7 +327,7 @@ namespace RaltaLia.LVDacEms
         /// One frame of <paramref name="dataType"/> from the current values, or null if there is
         /// nothing to send of that type.
         /// </summary>
-        public LVAcqData MakeFrame(Type dataType)
+        private LVAcqData MakeFrame(Type dataType)
         {
             float[] values = null;
             float[][] samples = null;
@@ -405,18 +362,9 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         private float[][] SampleInputs()
         {
-            Input[][] inputs = new Input[MeteringChannels][];
-            int count;
-            lock (sync)
-            {
-                for (int ch = 0; ch < MeteringChannels; ch++)
-                {
-                    inputs[ch] = meteringInputs[ch];
-                }
-                count = samplesPerInput;
-            }
+            int count = SamplesPerInput;
             float sampleFrequency = GetSampleFrequency(0);
-            if (inputs.All(list => list.Length == 0) || count <= 0 || sampleFrequency <= 0)
+            if (meteringInputs.All(list => list.Length == 0) || sampleFrequency <= 0)
             {
                 return null;
             }
@@ -425,10 +373,11 @@ namespace RaltaLia.LVDacEms
             for (int ch = 0; ch < MeteringChannels; ch++)
             {
                 // One block of `count` samples per input configured on the channel.
-                samples[ch] = new float[inputs[ch].Length * count];
-                for (int i = 0; i < inputs[ch].Length; i++)
+                Input[] inputs = meteringInputs[ch];
+                samples[ch] = new float[inputs.Length * count];
+                for (int i = 0; i < inputs.Length; i++)
                 {
-                    Sample(inputs[ch][i], sampleFrequency, samples[ch], i * count, count);
+                    Sample(inputs[i], sampleFrequency, samples[ch], i * count, count);
                 }
             }
             return samples;
@@ -473,8 +422,7 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         private void Tell(string name, object value, string call = null)
         {
-            string text = Format(value);
-            call = call ?? name + "(" + text + ")";
+            call = call ?? name + "(" + Convert.ToString(value, CultureInfo.InvariantCulture) + ")";
             lock (sync)
             {
                 told[name] = value;
@@ -486,14 +434,6 @@ namespace RaltaLia.LVDacEms
                 toldText[name] = call;
             }
             service.Output.WriteLine("9063[" + Index + "] " + call);
-        }
-
-        /// <summary>
-        /// A value as printed (invariant culture).
-        /// </summary>
-        private static string Format(object value)
-        {
-            return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
         #endregion
 

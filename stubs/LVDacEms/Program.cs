@@ -2,7 +2,6 @@
 // serves the acquisition service on every port, then reads commands from stdin (see Host.Usage)
 // until end of input or `quit`.
 using System;
-using System.Globalization;
 
 namespace RaltaLia.LVDacEms
 {
@@ -16,26 +15,11 @@ namespace RaltaLia.LVDacEms
         /// </summary>
         public static int Main(string[] args)
         {
-            int[] ports = new int[args.Length];
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (!int.TryParse(args[i], NumberStyles.None, CultureInfo.InvariantCulture, out ports[i]) || ports[i] > 65535)
-                {
-                    Console.Error.WriteLine("usage: LVDacEms.exe PORT... (then commands on stdin)");
-                    return 2;
-                }
-            }
-
+            int[] ports = Array.ConvertAll(args, int.Parse);
             AcqService service = AcqService.Serve(ports);
-            if (ports.Length == 0)
-            {
-                // The instrument's events call back into this process.
-                AcqService.RegisterChannel("LVDacEmsHost.Callbacks", 0);
-            }
-            Console.WriteLine("serving " + AcqService.ObjectUri + " on port(s) " +
-                (ports.Length == 0 ? "(none)" : string.Join(", ", ports)) + "; type help for the commands");
+            Console.WriteLine("serving " + AcqService.ObjectUri + " on port(s) " + string.Join(", ", ports));
 
-            Host host = new Host(service);
+            Host host = new Host(service, Console.Out);
             string line;
             while ((line = Console.ReadLine()) != null && host.Execute(line))
             {

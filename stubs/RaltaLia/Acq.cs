@@ -51,33 +51,20 @@ namespace RaltaLia.Acq
     public class LVBasicAcqDataProvider : MarshalByRefObject, IAcqDataProvider
     {
         #region Attributes
-        /// <summary>
-        /// Frames kept at most; older ones are dropped when the client falls behind.
-        /// </summary>
-        private const int QueueLimit = 16;
-
         private readonly Queue<LVAcqData> queue = new Queue<LVAcqData>();
-        private Type dataType;
-        private int moduleIndex = -1;
-        private int count = 1;
+        private int count;
         #endregion
 
         #region Properties
         /// <summary>
         /// The frame type subscribed to (null before <see cref="InitDataReception"/>).
         /// </summary>
-        public Type DataType
-        {
-            get { return dataType; }
-        }
+        public Type DataType { get; private set; }
 
         /// <summary>
-        /// The module subscribed to (-1 before <see cref="InitDataReception"/>).
+        /// The module subscribed to.
         /// </summary>
-        public int ModuleIndex
-        {
-            get { return moduleIndex; }
-        }
+        public int ModuleIndex { get; private set; }
         #endregion
 
         #region Public Methods
@@ -86,35 +73,24 @@ namespace RaltaLia.Acq
         /// </summary>
         public void InitDataReception(Type dataType, int moduleIndex, int count)
         {
-            lock (queue)
-            {
-                this.dataType = dataType;
-                this.moduleIndex = moduleIndex;
-                this.count = Math.Max(1, count);
-                queue.Clear();
-            }
+            DataType = dataType;
+            ModuleIndex = moduleIndex;
+            this.count = count;
         }
 
         /// <summary>
-        /// Service side: queues one frame. A frame that is not of the subscribed type is ignored.
+        /// Service side: queues one frame; past 16 waiting frames (a client that has gone) the
+        /// oldest is dropped.
         /// </summary>
         public void Post(LVAcqData data)
         {
-            if (data == null)
-            {
-                return;
-            }
             lock (queue)
             {
-                if (dataType != null && !dataType.IsInstanceOfType(data))
-                {
-                    return;
-                }
-                queue.Enqueue(data);
-                while (queue.Count > QueueLimit)
+                if (queue.Count == 16)
                 {
                     queue.Dequeue();
                 }
+                queue.Enqueue(data);
                 Monitor.PulseAll(queue);
             }
         }
@@ -127,19 +103,16 @@ namespace RaltaLia.Acq
         {
             lock (queue)
             {
-                DateTime end = DateTime.UtcNow.AddMilliseconds(Math.Max(0, timeoutMs));
-                while (queue.Count == 0)
+                if (queue.Count == 0)
                 {
-                    int left = (int)(end - DateTime.UtcNow).TotalMilliseconds;
-                    if (left <= 0)
-                    {
-                        return null;
-                    }
-                    Monitor.Wait(queue, left);
+                    Monitor.Wait(queue, timeoutMs);
                 }
-                int n = Math.Min(count, queue.Count);
-                LVAcqData[] batch = new LVAcqData[n];
-                for (int i = 0; i < n; i++)
+                if (queue.Count == 0)
+                {
+                    return null;
+                }
+                LVAcqData[] batch = new LVAcqData[Math.Min(count, queue.Count)];
+                for (int i = 0; i < batch.Length; i++)
                 {
                     batch[i] = queue.Dequeue();
                 }
@@ -192,7 +165,6 @@ namespace RaltaLia.Acq
 
         private readonly InitializeAcq init;
         private readonly UpdateData update;
-        private readonly object sync = new object();
         private Thread thread;
         private volatile bool stopping;
         #endregion
@@ -203,14 +175,6 @@ namespace RaltaLia.Acq
         /// </summary>
         public LVAcqClient(InitializeAcq init, UpdateData update)
         {
-            if (init == null)
-            {
-                throw new ArgumentNullException("init");
-            }
-            if (update == null)
-            {
-                throw new ArgumentNullException("update");
-            }
             this.init = init;
             this.update = update;
         }
@@ -218,21 +182,13 @@ namespace RaltaLia.Acq
 
         #region Public Methods
         /// <summary>
-        /// Starts the thread (once).
+        /// Starts the thread.
         /// </summary>
         public void ResumeThread()
         {
-            lock (sync)
-            {
-                if (thread != null || stopping)
-                {
-                    return;
-                }
-                thread = new Thread(Run);
-                thread.IsBackground = true;
-                thread.Name = "LVAcqClient";
-                thread.Start();
-            }
+            thread = new Thread(Run);
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         /// <summary>
@@ -240,16 +196,8 @@ namespace RaltaLia.Acq
         /// </summary>
         public void StopThread()
         {
-            Thread t;
-            lock (sync)
-            {
-                stopping = true;
-                t = thread;
-            }
-            if (t != null && t != Thread.CurrentThread)
-            {
-                t.Join(StopWaitMs);
-            }
+            stopping = true;
+            thread?.Join(StopWaitMs);
         }
         #endregion
 
@@ -259,55 +207,24 @@ namespace RaltaLia.Acq
             IAcqDataProvider provider = null;
             while (!stopping)
             {
-                if (provider == null)
+                try
                 {
-                    try
+                    if (provider == null)
                     {
                         provider = init();
                     }
-                    catch
-                    {
-                        provider = null;
-                    }
-                    if (provider == null)
-                    {
-                        Pause(RetryMs);
-                    }
-                    continue;
-                }
-
-                LVAcqData[] batch;
-                try
-                {
-                    batch = provider.Receive(ReceiveMs);
-                }
-                catch
-                {
-                    // The service went away: ask for a provider again.
-                    provider = null;
-                    Pause(RetryMs);
-                    continue;
-                }
-
-                if (batch != null && !stopping)
-                {
-                    try
+                    LVAcqData[] batch = provider.Receive(ReceiveMs);
+                    if (batch != null && !stopping)
                     {
                         update(batch);
                     }
-                    catch
-                    {
-                        // A failing consumer does not end the acquisition.
-                    }
                 }
-            }
-        }
-
-        private void Pause(int ms)
-        {
-            for (int waited = 0; waited < ms && !stopping; waited += 50)
-            {
-                Thread.Sleep(50);
+                catch
+                {
+                    // The service is not up (yet, or any more): ask for a provider again.
+                    provider = null;
+                    Thread.Sleep(RetryMs);
+                }
             }
         }
         #endregion

@@ -5,7 +5,6 @@
 
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using RaltaLia.LVDacEms.LVEmsCommon.LVEmsGeneratorCtrl;
 using RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal;
 
@@ -164,23 +163,18 @@ namespace RaltaLia.LVDacEms.LVEmsCommon
         /// </summary>
         public static readonly FunctionType[] GeneratorCtrlPack = (FunctionType[])Enum.GetValues(typeof(FunctionType));
 
-        private readonly bool generatorCtrlActive;
-
         /// <summary>
-        /// Decodes the package codes (null = none).
+        /// Decodes the package codes.
         /// </summary>
         public Module9063Packages(int[] packages)
         {
-            generatorCtrlActive = packages != null && Array.IndexOf(packages, GeneratorCtrlPackageCode) >= 0;
+            GeneratorCtrlActive = Array.IndexOf(packages, GeneratorCtrlPackageCode) >= 0;
         }
 
         /// <summary>
         /// True when the generator-control package is installed.
         /// </summary>
-        public bool GeneratorCtrlActive
-        {
-            get { return generatorCtrlActive; }
-        }
+        public bool GeneratorCtrlActive { get; }
     }
 
     #endregion

@@ -72,12 +72,6 @@ namespace RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal
     /// </summary>
     public enum InputRangeE
     {
-        /// <summary>Range E1.</summary>
-        E1 = 1,
-        /// <summary>Range E2.</summary>
-        E2 = 2,
-        /// <summary>Range E3.</summary>
-        E3 = 3,
         /// <summary>Range E4.</summary>
         E4 = 4,
         /// <summary>Range E5.</summary>

@@ -6,7 +6,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Windows.Forms;
 using RaltaLia.AcqInterfaces;
 using RaltaLia.LVDacEms.LVEmsCommon;
@@ -40,7 +39,10 @@ namespace RaltaLia
         /// </summary>
         protected object mAcqFactory;
 
-        private IntPtr wndParent = IntPtr.Zero;
+        /// <summary>
+        /// The host (parent) window handle.
+        /// </summary>
+        internal IntPtr mWndParent;
         #endregion
 
         #region Constructor
@@ -49,10 +51,7 @@ namespace RaltaLia
         /// </summary>
         protected LVApp()
         {
-            lock (apps)
-            {
-                apps[GetType()] = this;
-            }
+            apps[GetType()] = this;
         }
         #endregion
 
@@ -62,15 +61,8 @@ namespace RaltaLia
         /// </summary>
         public static LVApp GetApp(Type appType)
         {
-            if (appType == null)
-            {
-                return null;
-            }
-            lock (apps)
-            {
-                LVApp app;
-                return apps.TryGetValue(appType, out app) ? app : null;
-            }
+            LVApp app;
+            return apps.TryGetValue(appType, out app) ? app : null;
         }
 
         /// <summary>
@@ -78,7 +70,7 @@ namespace RaltaLia
         /// </summary>
         public IntPtr GetWndParent()
         {
-            return wndParent;
+            return mWndParent;
         }
 
         /// <summary>
@@ -87,13 +79,6 @@ namespace RaltaLia
         public override object InitializeLifetimeService()
         {
             return null;
-        }
-        #endregion
-
-        #region Internal Methods
-        internal void SetWndParent(long handle)
-        {
-            wndParent = (IntPtr)handle;
         }
         #endregion
 
@@ -124,13 +109,12 @@ namespace RaltaLia
     {
         #region Constructor
         /// <summary>
-        /// Keeps the factory in <c>mAcqFactory</c> and the parsed window handle (decimal or 0x hex;
-        /// 0 when empty or unreadable).
+        /// Keeps the factory in <c>mAcqFactory</c> and the window handle (0 when empty).
         /// </summary>
         public LVInstrument(IFactory acqFactory, string hMainWnd)
         {
             mAcqFactory = acqFactory;
-            SetWndParent(ParseHandle(hMainWnd));
+            mWndParent = (IntPtr)(hMainWnd == "" ? 0 : long.Parse(hMainWnd));
         }
         #endregion
 
@@ -140,24 +124,6 @@ namespace RaltaLia
         /// </summary>
         public virtual void Dispose()
         {
-            GC.SuppressFinalize(this);
-        }
-        #endregion
-
-        #region Private Methods
-        private static long ParseHandle(string handle)
-        {
-            if (string.IsNullOrEmpty(handle))
-            {
-                return 0;
-            }
-            handle = handle.Trim();
-            long value;
-            if (handle.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
-            {
-                return long.TryParse(handle.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
-            }
-            return long.TryParse(handle, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
         #endregion
     }
@@ -165,52 +131,21 @@ namespace RaltaLia
     /// <summary>
     /// The application-level settings; item 0 is the UI language.
     /// </summary>
-    [Serializable]
     public class LVAppSettings
     {
-        #region Nested Types
         /// <summary>
         /// One application setting.
         /// </summary>
-        [Serializable]
         public class LVAppSettingItem
         {
-            /// <summary>
-            /// Builds an item.
-            /// </summary>
-            public LVAppSettingItem(string name, object value)
-            {
-                Name = name;
-                Value = value;
-            }
-
-            /// <summary>
-            /// The setting's name.
-            /// </summary>
-            public string Name { get; private set; }
-
             /// <summary>
             /// The setting's value.
             /// </summary>
             public object Value { get; set; }
         }
-        #endregion
 
-        #region Attributes
-        private readonly List<LVAppSettingItem> items = new List<LVAppSettingItem>();
-        #endregion
+        private readonly LVAppSettingItem[] items = { new LVAppSettingItem() };
 
-        #region Constructor
-        /// <summary>
-        /// Builds the settings with the language of the current UI culture as item 0.
-        /// </summary>
-        public LVAppSettings()
-        {
-            items.Add(new LVAppSettingItem("Language", CultureInfo.CurrentUICulture.TwoLetterISOLanguageName));
-        }
-        #endregion
-
-        #region Properties
         /// <summary>
         /// The setting at that index.
         /// </summary>
@@ -218,7 +153,6 @@ namespace RaltaLia
         {
             get { return items[index]; }
         }
-        #endregion
     }
 
     #endregion
@@ -249,7 +183,6 @@ namespace RaltaLia
         protected IFactory mAcqFactory;
 
         private readonly List<Form> controls = new List<Form>();
-        private int clientPort;
         #endregion
 
         #region Properties
@@ -280,20 +213,15 @@ namespace RaltaLia
         /// <summary>
         /// The instrument's own TCP remoting port (0 = any free port).
         /// </summary>
-        public int ClientPort
-        {
-            get { return clientPort; }
-            set { clientPort = value; }
-        }
+        public int ClientPort { get; set; }
         #endregion
 
         #region Public Methods
         /// <summary>
-        /// Releases the module. The forms stay listed (they are closed by their own owner).
+        /// Releases the module (nothing by default).
         /// </summary>
         public virtual void Dispose()
         {
-            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -345,18 +273,11 @@ namespace RaltaLia
     public class LVAppFactory : MarshalByRefObject
     {
         /// <summary>
-        /// Builds the factory.
-        /// </summary>
-        public LVAppFactory()
-        {
-        }
-
-        /// <summary>
         /// Returns the object that serves that interface (none by default).
         /// </summary>
         public virtual object CreateInstance(Type interfaceType, object[] args)
         {
-            throw new NotSupportedException("The type " + (interfaceType == null ? "(null)" : interfaceType.FullName) + " is not known to " + GetType().FullName);
+            return null;
         }
 
         /// <summary>
@@ -443,30 +364,14 @@ namespace RaltaLia
         public LVAppFormProxy(Form f)
         {
             mInstrumentMainForm = f;
-            if (f != null)
-            {
-                f.FormClosing += OnFormClosing;
-                f.FormClosed += OnFormClosed;
-            }
+            f.FormClosing += (sender, e) => mInstrumentIsClosing = true;
         }
         #endregion
 
         #region Public Methods
-        /// <summary>Closes the form (on its thread).</summary>
+        /// <summary>Closes the form (nothing by default).</summary>
         public virtual void Close()
         {
-            if (mInstrumentMainForm == null || mInstrumentMainForm.IsDisposed)
-            {
-                return;
-            }
-            if (mInstrumentMainForm.InvokeRequired)
-            {
-                mInstrumentMainForm.Invoke(new MethodInvoker(mInstrumentMainForm.Close));
-            }
-            else
-            {
-                mInstrumentMainForm.Close();
-            }
         }
 
         /// <summary>Sets the UI language (nothing by default).</summary>
@@ -554,20 +459,6 @@ namespace RaltaLia
             return null;
         }
         #endregion
-
-        #region Private Methods
-        private void OnFormClosing(object sender, FormClosingEventArgs e)
-        {
-            mInstrumentIsClosing = true;
-        }
-
-        private void OnFormClosed(object sender, FormClosedEventArgs e)
-        {
-            mInstrumentIsClosing = true;
-            mInstrumentMainForm.FormClosing -= OnFormClosing;
-            mInstrumentMainForm.FormClosed -= OnFormClosed;
-        }
-        #endregion
     }
 
     #endregion
@@ -623,32 +514,19 @@ namespace RaltaLia
     [Serializable]
     public class LVInstrumentEventArgs : EventArgs
     {
-        private readonly object instrument;
-        private readonly int instanceIndex;
-
         /// <summary>Builds the arguments (instance 0).</summary>
-        public LVInstrumentEventArgs(object instrument) : this(instrument, 0)
+        public LVInstrumentEventArgs(object instrument)
         {
         }
 
         /// <summary>Builds the arguments.</summary>
         public LVInstrumentEventArgs(object instrument, int instanceIndex)
         {
-            this.instrument = instrument;
-            this.instanceIndex = instanceIndex;
-        }
-
-        /// <summary>The instrument that raised the event.</summary>
-        public object Instrument
-        {
-            get { return instrument; }
+            InstanceIndex = instanceIndex;
         }
 
         /// <summary>The instrument's instance index.</summary>
-        public int InstanceIndex
-        {
-            get { return instanceIndex; }
-        }
+        public int InstanceIndex { get; private set; }
     }
 
     /// <summary>
@@ -657,27 +535,18 @@ namespace RaltaLia
     [Serializable]
     public class LVSavedStateEventArgs : EventArgs
     {
-        private readonly object state;
-        private readonly Type stateType;
-
         /// <summary>Builds the arguments.</summary>
         public LVSavedStateEventArgs(object state, Type stateType)
         {
-            this.state = state;
-            this.stateType = stateType;
+            State = state;
+            StateType = stateType;
         }
 
         /// <summary>The saved record.</summary>
-        public object State
-        {
-            get { return state; }
-        }
+        public object State { get; private set; }
 
         /// <summary>The saved record's type.</summary>
-        public Type StateType
-        {
-            get { return stateType; }
-        }
+        public Type StateType { get; private set; }
     }
 
     #endregion
@@ -691,33 +560,21 @@ namespace RaltaLia
     public class LVRecordSetting
     {
         /// <summary>Builds an empty header.</summary>
-        public LVRecordSetting() : this("", "", "", "")
+        public LVRecordSetting()
         {
         }
 
-        /// <summary>Builds a header.</summary>
+        /// <summary>Builds a header (the instrument and the extra text are not kept).</summary>
         public LVRecordSetting(string instrument, string columnName, string unit, string extra)
         {
-            Instrument = instrument;
             ColumnName = columnName;
             Unit = unit;
-            Extra = extra;
         }
 
-        /// <summary>The instrument's name.</summary>
-        public string Instrument { get; private set; }
         /// <summary>The column's name.</summary>
         public string ColumnName { get; private set; }
         /// <summary>The column's unit.</summary>
         public string Unit { get; private set; }
-        /// <summary>Extra text.</summary>
-        public string Extra { get; private set; }
-
-        /// <summary>The header as text.</summary>
-        public override string ToString()
-        {
-            return Instrument + " | " + ColumnName + " [" + Unit + "]" + (string.IsNullOrEmpty(Extra) ? "" : " " + Extra);
-        }
     }
 
     /// <summary>
@@ -727,30 +584,21 @@ namespace RaltaLia
     public class LVRecordData
     {
         /// <summary>Builds an empty value.</summary>
-        public LVRecordData() : this("", "", 0f)
+        public LVRecordData()
         {
         }
 
-        /// <summary>Builds a value.</summary>
+        /// <summary>Builds a value (the instrument is not kept).</summary>
         public LVRecordData(string instrument, string columnName, float value)
         {
-            Instrument = instrument;
             ColumnName = columnName;
             Value = value;
         }
 
-        /// <summary>The instrument's name.</summary>
-        public string Instrument { get; private set; }
         /// <summary>The column's name.</summary>
         public string ColumnName { get; private set; }
         /// <summary>The value.</summary>
         public float Value { get; private set; }
-
-        /// <summary>The value as text.</summary>
-        public override string ToString()
-        {
-            return Instrument + " | " + ColumnName + " = " + Value.ToString(CultureInfo.InvariantCulture);
-        }
     }
 
     #endregion
