@@ -16,7 +16,6 @@ namespace RaltaLia.Instruments.GaldaRio
     {
         #region Fields
         private PropertyGrid propertyGrid;
-        private Setting settings;
         private string serialNumber;
         #endregion
 
@@ -34,13 +33,8 @@ namespace RaltaLia.Instruments.GaldaRio
         /// <param name="settings">The settings to show.</param>
         public void InitGrid(Setting settings)
         {
-            if (this.settings != null)
-            {
-                this.settings.SettingsChanged -= new SettingsHandler(OnSettingsChanged);
-            }
-            this.settings = settings;
             this.propertyGrid.SelectedObject = settings;
-            this.settings.SettingsChanged += new SettingsHandler(OnSettingsChanged);
+            settings.SettingsChanged += new SettingsHandler(OnSettingsChanged);
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using RaltaLia.Localization;
+using RaltaLia.Windows.GuiComponents;
 
 namespace WeifenLuo.WinFormsUI.Docking
 {
@@ -56,23 +57,13 @@ namespace WeifenLuo.WinFormsUI.Docking
     /// <summary>
     /// A form that can be docked in a <see cref="DockPanel"/>. Translated when it loads.
     /// </summary>
-    public class DockContent : Form
+    public class DockContent : LVForm
     {
         #region Fields
-        /// <summary>
-        /// The content's help provider (created here, so the designer code can use it).
-        /// </summary>
-        protected HelpProvider mHelpProvider;
-
         private DockPanel dockPanel;
         private DockState visibleState = DockState.Unknown;
         private bool isHidden = true;
         #endregion
-
-        public DockContent()
-        {
-            mHelpProvider = new HelpProvider();
-        }
 
         #region Properties
         /// <summary>
@@ -182,13 +173,6 @@ namespace WeifenLuo.WinFormsUI.Docking
             isHidden = false;
             dockPanel.RefreshContent(this);
         }
-
-        /// <summary>
-        /// Called by LVLanguage.Translate (when the content loads and when the language changes).
-        /// </summary>
-        public virtual void OnTranslate(object sender, EventArgs e)
-        {
-        }
         #endregion
 
         #region Protected Methods
@@ -200,16 +184,11 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && dockPanel != null)
             {
-                LVLanguage.Forget(this);
-                if (dockPanel != null)
-                {
-                    DockPanel panel = dockPanel;
-                    dockPanel = null;
-                    panel.RemoveContent(this);
-                }
-                mHelpProvider.Dispose();
+                DockPanel panel = dockPanel;
+                dockPanel = null;
+                panel.RemoveContent(this);
             }
             base.Dispose(disposing);
         }

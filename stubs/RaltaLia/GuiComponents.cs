@@ -9,32 +9,50 @@ using RaltaLia.Localization;
 
 namespace RaltaLia.Windows.GuiComponents
 {
-    #region LVModuleForm
+    #region LVForm
     /// <summary>
-    /// The base form of a module: a help provider, the module menu's Click/Popup routing and
-    /// translation. <see cref="Initialize"/> translates the form; the constructor does not call it.
+    /// What the framework's forms and panels (LVModuleForm, LVConnectionsForm, DockContent)
+    /// share: a help provider and the translation hook; disposing drops the form from the
+    /// translation lists.
     /// </summary>
-    public class LVModuleForm : Form
+    public class LVForm : Form
     {
         /// <summary>
         /// The form's help provider (created here, so the designer code can use it).
         /// </summary>
         protected HelpProvider mHelpProvider;
 
-        public LVModuleForm()
+        public LVForm()
         {
             mHelpProvider = new HelpProvider();
         }
 
-        #region Public Methods
         /// <summary>
         /// Called by LVLanguage.Translate after the registered keys have been applied.
         /// </summary>
         public virtual void OnTranslate(object sender, EventArgs e)
         {
         }
-        #endregion
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                LVLanguage.Forget(this);
+                mHelpProvider.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+    #endregion
+
+    #region LVModuleForm
+    /// <summary>
+    /// The base form of a module: the module menu's Click/Popup routing and translation.
+    /// <see cref="Initialize"/> translates the form; the constructor does not call it.
+    /// </summary>
+    public class LVModuleForm : LVForm
+    {
         #region Protected Methods
         /// <summary>
         /// Translates the form (LVLanguage.Translate).
@@ -57,16 +75,6 @@ namespace RaltaLia.Windows.GuiComponents
         protected virtual void OnMenuPopUp(object sender, EventArgs e)
         {
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                LVLanguage.Forget(this);
-                mHelpProvider.Dispose();
-            }
-            base.Dispose(disposing);
-        }
         #endregion
 
         #region Internal Methods
@@ -88,20 +96,13 @@ namespace RaltaLia.Windows.GuiComponents
     /// A connections window: the one-line diagram (<see cref="PictureDiagram"/>) on the left and
     /// the connections picture (<see cref="Picture"/>) beside it. Translated when it loads.
     /// </summary>
-    public class LVConnectionsForm : Form
+    public class LVConnectionsForm : LVForm
     {
-        /// <summary>
-        /// The form's help provider (created here, so the designer code can use it).
-        /// </summary>
-        protected HelpProvider mHelpProvider;
-
         private readonly PictureBox pictureDiagram;
         private readonly PictureBox picture;
 
         public LVConnectionsForm()
         {
-            mHelpProvider = new HelpProvider();
-
             pictureDiagram = new PictureBox();
             pictureDiagram.Name = "pictureDiagram";
             pictureDiagram.Dock = DockStyle.Left;
@@ -138,15 +139,6 @@ namespace RaltaLia.Windows.GuiComponents
         }
         #endregion
 
-        #region Public Methods
-        /// <summary>
-        /// Called by LVLanguage.Translate (when the form loads and when the language changes).
-        /// </summary>
-        public virtual void OnTranslate(object sender, EventArgs e)
-        {
-        }
-        #endregion
-
         #region Protected Methods
         protected override void OnLoad(EventArgs e)
         {
@@ -162,16 +154,6 @@ namespace RaltaLia.Windows.GuiComponents
                 pictureDiagram.Width = ClientSize.Width / 2;
             }
             base.OnResize(e);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                LVLanguage.Forget(this);
-                mHelpProvider.Dispose();
-            }
-            base.Dispose(disposing);
         }
         #endregion
     }
