@@ -199,6 +199,8 @@ namespace RaltaLia.Instruments.GaldaRio
             if (Closing != null)
             {
                 Closing(new LVInstrumentEventArgs(this, instance));
+                // The host has been told: Dispose, which follows, does not tell it again.
+                Closing = null;
             }
             this.Dispose();
         }
@@ -329,8 +331,15 @@ namespace RaltaLia.Instruments.GaldaRio
         #region Public Methods
         public override void Close()
         {
-            ((GaldaRioModuleForm)mInstrumentMainForm).releaseParent();
-            mInstrumentMainForm.Close();
+            if (mInstrumentMainForm.InvokeRequired)
+            {
+                mInstrumentMainForm.Invoke(new MethodInvoker(this.Close));
+            }
+            else
+            {
+                ((GaldaRioModuleForm)mInstrumentMainForm).releaseParent();
+                mInstrumentMainForm.Close();
+            }
         }
 
         public override void SetLanguage(string language)

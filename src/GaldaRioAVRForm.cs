@@ -12,7 +12,7 @@ namespace RaltaLia.Instruments.GaldaRio
     /// Window with the automatic voltage regulator picture of the current function type.
     /// Also the base of the other picture windows (speed governor, schematic), which choose
     /// their own picture and title: the picture follows the function type, the title is
-    /// translated, and closing the window only hides it (the module form creates it once).
+    /// translated, and the user closing the window only hides it (the module form creates it once).
     /// </summary>
     public class GaldaRioAVRForm : Form
     {
@@ -74,8 +74,13 @@ namespace RaltaLia.Instruments.GaldaRio
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            this.Hide();
+            // Only the user's close hides the window; any other close goes through.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
+            base.OnFormClosing(e);
         }
         #endregion
 

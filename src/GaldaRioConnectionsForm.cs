@@ -79,8 +79,13 @@ namespace RaltaLia.Instruments.GaldaRio
         #region ProtectedMethods
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            this.Hide();
+            // Only the user's close hides the window; any other close goes through.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
+            base.OnFormClosing(e);
         }
 
         protected override void Dispose(bool disposing)

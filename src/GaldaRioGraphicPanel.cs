@@ -100,6 +100,8 @@ namespace RaltaLia.Instruments.GaldaRio
 
             // Started in the constructor, so ticks can arrive before OnLoad has run.
             timerDisplay = new System.Timers.Timer();
+            // Ticks run on the panel's thread, where the frames update the sums and counts.
+            timerDisplay.SynchronizingObject = this;
             timerDisplay.Interval = 500;
             timerDisplay.Start();
             // The handler is attached after Start. A tick that fires in between finds no handler.
@@ -110,6 +112,16 @@ namespace RaltaLia.Instruments.GaldaRio
 		{
 			// Translations come from the resources of this assembly.
 			return RaltaLia.Localization.LVLanguage.GetTranslateResManager(System.Reflection.Assembly.GetExecutingAssembly());
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				// No tick may reach the disposed meters.
+				timerDisplay.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		#region GaldaRio
@@ -579,8 +591,8 @@ namespace RaltaLia.Instruments.GaldaRio
         /// <summary>
         /// Runs every 500 ms and publishes the averages collected since the previous tick, then
         /// clears the sums and counts. With no frame in between, the last average stays displayed,
-        /// because the meter values are only reassigned when a sample arrives. The timer has no
-        /// SynchronizingObject, so Elapsed is raised on a thread-pool thread.
+        /// because the meter values are only reassigned when a sample arrives. Once the panel has a
+        /// handle, Elapsed is raised on its thread.
         /// </summary>
         private void OnDisplayTick(object sender, EventArgs e)
         {

@@ -995,6 +995,8 @@ namespace RaltaLia.Instruments.GaldaRio
             GeneratorCtrlSettings["StartStop"].Value = StartStopStatus.Stop;            
             GeneratorCtrlSettings.WriteAllSettings();
 
+            // The SCADA view restarts refreshing on Stop; no refresh may reach the closed controller.
+            StopContinuousRefresh();
             moduleEms.CloseGeneratorCtrl();
         }
 
@@ -1005,14 +1007,25 @@ namespace RaltaLia.Instruments.GaldaRio
         /// <param name="e">Arguments for the event.</param>
         private void OnRefreshTick(object sender, System.EventArgs e)
         {
-            if (this.scadaView)
+            // Ticks come on pool threads; one that comes while the previous one still writes is
+            // skipped.
+            if (!Monitor.TryEnter(this.timerRefresh))
+                return;
+            try
             {
-                this.settings.WriteSetting("RefreshScadaMeters");
-                this.settings8960.WriteSetting("RefreshScadaMeters");
+                if (this.scadaView)
+                {
+                    this.settings.WriteSetting("RefreshScadaMeters");
+                    this.settings8960.WriteSetting("RefreshScadaMeters");
+                }
+                else
+                {
+                    this.settings.WriteSetting("Refresh");
+                }
             }
-            else
+            finally
             {
-                this.settings.WriteSetting("Refresh");
+                Monitor.Exit(this.timerRefresh);
             }
         }
 

@@ -1498,6 +1498,9 @@ namespace RaltaLia.Instruments.GaldaRio
 						// controller power off and refreshes it. Only the four listed types
 						// restart the range timer.
 						this["StartStop"].Value = StartStopStatus.Stop; 
+						// The check changes the form's controls and may show a message box, so its
+						// ticks run on the form's thread.
+						rangeTimer.SynchronizingObject = mForm;
 						rangeTimer.Start();
 						break;
 				}
@@ -2060,8 +2063,7 @@ namespace RaltaLia.Instruments.GaldaRio
 			GetMultiInstanceOf(typeof(IEmsDaiController), module9063Index);
 
 		// The timer is stopped for the whole check and started again at the end. The check can
-		// block on a modal message box, and System.Timers raises Elapsed on pool threads, so
-		// without this, ticks could overlap.
+		// block on a modal message box, whose message loop would otherwise run further ticks.
 		rangeTimer.Stop();		
 
 		// Cultureinfo used for strings concatenation

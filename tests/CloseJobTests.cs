@@ -1,3 +1,4 @@
+using System.Threading;
 using RaltaLia.LVDacEms.LVEmsCommon;
 using RaltaLia.LVDacEms.LVEmsCommon.LVEmsGeneratorCtrl;
 using Xunit;
@@ -28,8 +29,9 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 18 (and job 13's SavingState): closing stops the generator control, writes every
-        /// setting, closes the controller, sends the state to save and tells the host.
+        /// Job 18 (and job 13's SavingState): closing, here from the SCADA view, stops the
+        /// generator control, writes every setting, closes the controller, sends the state to save
+        /// and tells the host once; refreshing ends.
         /// </summary>
         [Fact]
         public void ClosingStopsWritesAndTellsTheHost()
@@ -41,9 +43,11 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 Act.Set("StartStop", StartStopStatus.Start);
                 Live.OnUi(() => { settings.Kd = 33f; });
                 Assert.NotEqual(33f, Act.Told("SetGeneratorCtrlKd"));
+                Act.Click("buttonShowScadaView", Live.Form.DiagramPanel);
+                Assert.True(Live.Form.ScadaView);
 
                 Live.Host.Close();
-                Live.WaitFor(() => Live.Closed);
+                Live.WaitFor(() => Live.Closings > 0);
                 Assert.Equal(StartStopStatus.Stop, settings["StartStop"].Value);
                 Assert.False(Live.Device.PowerOn);
                 Assert.Equal(33f, Act.Told("SetGeneratorCtrlKd"));
@@ -52,6 +56,10 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 Assert.Equal((int)FunctionType.AVRSM, saved.GeneratorCtrlType);
                 Assert.Equal((int)StartStopStatus.Stop, saved.StartStop);
                 Assert.Equal(33f, saved.Kd);
+                int refreshes = Live.Device.RefreshCount;
+                Thread.Sleep(300);
+                Assert.Equal(refreshes, Live.Device.RefreshCount);
+                Assert.Equal(1, Live.Closings);
             });
         }
     }

@@ -96,7 +96,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
             Live.Host.Events.Loaded += e => Live.Loaded = true;
             Live.Host.Events.RangeUpdateNeeded += (selection, module) => Live.RangeSelections.Add(selection);
             Live.Host.Events.SavingState += e => Live.SavedStates.Add(e.State);
-            Live.Host.Events.Closing += e => Live.Closed = true;
+            Live.Host.Events.Closing += e => Live.Closings++;
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         public static AcqService Service;
         public static Host Host;
         public static bool Loaded;
-        public static bool Closed;
+        public static int Closings;
         public static readonly System.Collections.Generic.List<int> RangeSelections = new System.Collections.Generic.List<int>();
         public static readonly System.Collections.Generic.List<object> SavedStates = new System.Collections.Generic.List<object>();
 

@@ -152,6 +152,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                 System.Windows.Forms.CheckBox button = Live.Form.GeneratorCtrlGraphicPanel.ButtonStartStop;
                 int asked = Live.RangeSelections.Count;
                 Live.Service.RangesLow = true;
+                button.EnabledChanged += NoteOffUiChange;
                 try
                 {
                     // A new function with low ranges: the host is asked for its ranges (and sets them).
@@ -170,15 +171,24 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
                     Assert.True(Live.Settings["StartStop"].ReadOnly);
                     Thread.Sleep(1500);
                     Assert.Equal(asked + 1, Live.RangeSelections.Count);
+                    Assert.False(changedOffUi, "the range check changed the button off the UI thread");
                 }
                 finally
                 {
+                    button.EnabledChanged -= NoteOffUiChange;
                     Live.Service.RangesLow = false;
                     Live.WaitFor(() => Act.Read(() => button.Enabled) && !Live.Settings["StartStop"].ReadOnly);
                     Act.Set("StartStop", StartStopStatus.Stop);
                     Act.Set("GeneratorCtrlType", FunctionType.ControlUnit);
                 }
             });
+        }
+
+        private static bool changedOffUi;
+
+        private static void NoteOffUiChange(object sender, EventArgs e)
+        {
+            changedOffUi |= ((System.Windows.Forms.Control)sender).InvokeRequired;
         }
 
         private static bool[] Shown(params string[] settings)
