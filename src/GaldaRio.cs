@@ -253,7 +253,7 @@ namespace RaltaLia.Instruments.GaldaRio
             }
             else
             {
-                GeneratorCtrlModule = new GaldaRioModule((IntPtr)0, new GaldaRioSettings(), 9240);
+                GeneratorCtrlModule = new GaldaRioModule(IntPtr.Zero, new GaldaRioSettings(), 9240);
                 GeneratorCtrlModule.Initialize();
 
                 string GeneratorCtrlMachineURI = "tcp://localhost:" + 9165.ToString() + "/LVDacEmsAcq.rem";
@@ -302,7 +302,7 @@ namespace RaltaLia.Instruments.GaldaRio
 
                  case "IWindowsFormProxy":             
                                    
-                     Form instrumentForm = (Form)((LVApp)GaldaRio.GetApp()).MainForm;
+                     Form instrumentForm = GaldaRio.GetApp().MainForm;
                      if (instrumentForm != null)
                      {
                          returnObject = new GaldaRioFormProxy(instrumentForm);
@@ -353,7 +353,7 @@ namespace RaltaLia.Instruments.GaldaRio
                 if (!this.mInstrumentIsClosing)
                 {
                     LVLanguage.SetLanguage(language);
-                    ((LVApp)GaldaRio.GetApp()).Settings[0].Value = language;
+                    GaldaRio.GetApp().Settings[0].Value = language;
                 }
             }
         }

@@ -27,7 +27,7 @@ namespace RaltaLia.Instruments.GaldaRio
         {
             this.InitializeComponent();
             base.PictureDiagram.Image = Images.HydroGen_DeadBus;
-            settings = ((GaldaRioModuleForm)((LVApp)GaldaRio.GetApp()).MainForm).SettingsGeneratorCtrl;
+            settings = ((GaldaRioModuleForm)GaldaRio.GetApp().MainForm).SettingsGeneratorCtrl;
             settings["GeneratorCtrlType"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
         }
         #endregion

@@ -60,28 +60,28 @@ namespace RaltaLia.Instruments.GaldaRio
                 // The saved start/stop state is ignored on purpose, so the instrument always comes
                 // up neither started nor stopped.
                 settings["StartStop"].Value = StartStopStatus.NONE;
-                settings["NominalVoltage"].Value = (float)(generatorCtrlDeserialize.NominalVoltage);
-                settings["LiveBusVoltageThreshold"].Value = (float)(generatorCtrlDeserialize.LiveBusVoltageThreshold);
-                settings["VoltageDifference"].Value = (float)(generatorCtrlDeserialize.VoltageDifference);
-                settings["FrequencyDifference"].Value = (float)(generatorCtrlDeserialize.FrequencyDifference);
-                settings["PhaseDifference"].Value = (float)(generatorCtrlDeserialize.PhaseDifference);
-                settings["CBOperateTime"].Value = (float)(generatorCtrlDeserialize.CBOperateTime);
+                settings["NominalVoltage"].Value = generatorCtrlDeserialize.NominalVoltage;
+                settings["LiveBusVoltageThreshold"].Value = generatorCtrlDeserialize.LiveBusVoltageThreshold;
+                settings["VoltageDifference"].Value = generatorCtrlDeserialize.VoltageDifference;
+                settings["FrequencyDifference"].Value = generatorCtrlDeserialize.FrequencyDifference;
+                settings["PhaseDifference"].Value = generatorCtrlDeserialize.PhaseDifference;
+                settings["CBOperateTime"].Value = generatorCtrlDeserialize.CBOperateTime;
                 settings["RelayOutput"].Value = (LVEmsGeneratorCtrl.RelayOutputEnum)(generatorCtrlDeserialize.RelayOutput);
-                settings["DeadBusVoltageThreshold"].Value = (float)(generatorCtrlDeserialize.DeadBusVoltageThreshold);
-                settings["DeadTime"].Value = (float)(generatorCtrlDeserialize.DeadTime);
-                settings["GeneratorVoltageCommand"].Value = (float)(generatorCtrlDeserialize.GeneratorVoltageCommand);
-                settings["VoltageDroop"].Value = (float)(generatorCtrlDeserialize.VoltageDroop);
+                settings["DeadBusVoltageThreshold"].Value = generatorCtrlDeserialize.DeadBusVoltageThreshold;
+                settings["DeadTime"].Value = generatorCtrlDeserialize.DeadTime;
+                settings["GeneratorVoltageCommand"].Value = generatorCtrlDeserialize.GeneratorVoltageCommand;
+                settings["VoltageDroop"].Value = generatorCtrlDeserialize.VoltageDroop;
                 settings["ControlMode"].Value = (LVEmsGeneratorCtrl.ControlModeEnum)(generatorCtrlDeserialize.ControlMode);
-                settings["FiringAngle"].Value = (float)(generatorCtrlDeserialize.FiringAngle);
-                settings["MinFiringAngleLimit"].Value = (float)(generatorCtrlDeserialize.MinFiringAngleLimit);
-                settings["MaxFiringAngleLimit"].Value = (float)(generatorCtrlDeserialize.MaxFiringAngleLimit);
-                settings["VoltageKp"].Value = (float)(generatorCtrlDeserialize.VoltageKp);
-                settings["VoltageKi"].Value = (float)(generatorCtrlDeserialize.VoltageKi);
-                settings["SpeedCommand"].Value = (float)(generatorCtrlDeserialize.SpeedCommand);
-                settings["SpeedDroop"].Value = (float)(generatorCtrlDeserialize.SpeedDroop);
-                settings["Acceleration"].Value = (float)(generatorCtrlDeserialize.Acceleration);
-                settings["Kp"].Value = (float)(generatorCtrlDeserialize.Kp);
-                settings["Kd"].Value = (float)(generatorCtrlDeserialize.Kd);
+                settings["FiringAngle"].Value = generatorCtrlDeserialize.FiringAngle;
+                settings["MinFiringAngleLimit"].Value = generatorCtrlDeserialize.MinFiringAngleLimit;
+                settings["MaxFiringAngleLimit"].Value = generatorCtrlDeserialize.MaxFiringAngleLimit;
+                settings["VoltageKp"].Value = generatorCtrlDeserialize.VoltageKp;
+                settings["VoltageKi"].Value = generatorCtrlDeserialize.VoltageKi;
+                settings["SpeedCommand"].Value = generatorCtrlDeserialize.SpeedCommand;
+                settings["SpeedDroop"].Value = generatorCtrlDeserialize.SpeedDroop;
+                settings["Acceleration"].Value = generatorCtrlDeserialize.Acceleration;
+                settings["Kp"].Value = generatorCtrlDeserialize.Kp;
+                settings["Kd"].Value = generatorCtrlDeserialize.Kd;
             }
         }
 

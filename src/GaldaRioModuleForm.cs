@@ -224,7 +224,7 @@ namespace RaltaLia.Instruments.GaldaRio
 
         public void releaseParent()
         {
-            Win32.SetWindowLong(Handle, Win32.GWW_HWNDPARENT, (IntPtr)0);
+            Win32.SetWindowLong(Handle, Win32.GWW_HWNDPARENT, IntPtr.Zero);
         }
 
         #region ### Table recording ###
@@ -638,8 +638,8 @@ namespace RaltaLia.Instruments.GaldaRio
         /// </summary>
         public void SetACNetwork(ACNetwork network)
         {
-            GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)((LVApp)GaldaRio.GetApp()).MainForm).SettingsGeneratorCtrl;
-            GaldaRioSettings8960 GeneratorCtrlSettings8960 = ((GaldaRioModuleForm)((LVApp)GaldaRio.GetApp()).MainForm).Settings8960GeneratorCtrl;
+            GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)GaldaRio.GetApp().MainForm).SettingsGeneratorCtrl;
+            GaldaRioSettings8960 GeneratorCtrlSettings8960 = ((GaldaRioModuleForm)GaldaRio.GetApp().MainForm).Settings8960GeneratorCtrl;
 
             GeneratorCtrlSettings.SetACNetwork(network);
             GeneratorCtrlSettings8960.SetACNetwork(network);
@@ -658,7 +658,7 @@ namespace RaltaLia.Instruments.GaldaRio
         /// </summary>
         public void SetModule9063Index(int index)
         {
-            GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)((LVApp)GaldaRio.GetApp()).MainForm).SettingsGeneratorCtrl;
+            GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)GaldaRio.GetApp().MainForm).SettingsGeneratorCtrl;
 
             // Retrieve moduleEMS reference
             LVModule   lvMod   = GaldaRio.GetApp().Module;
@@ -981,16 +981,16 @@ namespace RaltaLia.Instruments.GaldaRio
         /// <param name="e">Arguments for the event.</param>
         private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)((LVApp)GaldaRio.GetApp()).MainForm).SettingsGeneratorCtrl;
+            GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)GaldaRio.GetApp().MainForm).SettingsGeneratorCtrl;
 
             LVModule   lvMod   = GaldaRio.GetApp().Module;
             IFactory   modFct  = lvMod.AcqFactory;
             moduleEms = (IEmsDaiController)modFct.GetMultiInstanceOf(typeof(IEmsDaiController), this.module9063Index);
 
-            IntPtr windowParent = ((LVApp)GaldaRio.GetApp()).GetWndParent();
+            IntPtr windowParent = GaldaRio.GetApp().GetWndParent();
 
             Win32.SetActiveWindow(windowParent.ToInt32());
-            Win32.SetFocus(((LVApp)GaldaRio.GetApp()).GetWndParent().ToInt32());
+            Win32.SetFocus(GaldaRio.GetApp().GetWndParent().ToInt32());
 
             GeneratorCtrlSettings["StartStop"].Value = StartStopStatus.Stop;            
             GeneratorCtrlSettings.WriteAllSettings();
@@ -1171,7 +1171,7 @@ namespace RaltaLia.Instruments.GaldaRio
         {
             // Marks the window not topmost, without moving or resizing it, each time it is
             // activated.
-            IntPtr hWnd = (IntPtr)this.Handle;
+            IntPtr hWnd = this.Handle;
 
             // HWND_NOTOPMOST, SWP_NOSIZE | SWP_NOMOVE | SWP_SHOWWINDOW
             Win32.SetWindowPos((uint)(int)hWnd, -2, 50, 50, 0, 0, 0x43);
@@ -1184,7 +1184,7 @@ namespace RaltaLia.Instruments.GaldaRio
         /// <param name="e"></param>
         void GaldaRioModuleForm_Deactivate(object sender, EventArgs e)
         {
-            IntPtr hWnd = (IntPtr)this.Handle;
+            IntPtr hWnd = this.Handle;
 
             // HWND_TOPMOST then HWND_NOTOPMOST, SWP_NOSIZE | SWP_NOMOVE | SWP_SHOWWINDOW
             Win32.SetWindowPos((uint)(int)hWnd, -1, 50, 50, 0, 0, 0x43);

@@ -868,7 +868,7 @@ namespace RaltaLia.Instruments.GaldaRio
 		{
 			// The module, form and controller are looked up on every call, so the controller
 			// always matches the current module9063Index.
-			GaldaRioModule module = (GaldaRioModule)(GaldaRio.GetApp().Module);
+			GaldaRioModule module = GaldaRio.GetApp().Module;
 			GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
 			IFactory factory = module.AcqFactory;
 			IEmsDaiController controller = 
@@ -1406,7 +1406,7 @@ namespace RaltaLia.Instruments.GaldaRio
 		/// <param name="args">Event data.</param>
 		protected void OnSettingsChanged(object sender, SettingEventArgs args)
 	{
-		GaldaRioModule module = (GaldaRioModule)(GaldaRio.GetApp().Module);
+		GaldaRioModule module = GaldaRio.GetApp().Module;
 		GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
 		IFactory factory = module.AcqFactory;
 		IEmsDaiController controller = 
@@ -1519,7 +1519,7 @@ namespace RaltaLia.Instruments.GaldaRio
 	/// </summary>
 	private void UpdateInterface()
 	{
-		GaldaRioModule module = (GaldaRioModule)(GaldaRio.GetApp().Module);
+		GaldaRioModule module = GaldaRio.GetApp().Module;
 		GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
 		IFactory factory = module.AcqFactory;
 		IEmsDaiController controller = 
@@ -2015,7 +2015,7 @@ namespace RaltaLia.Instruments.GaldaRio
 	/// </summary>
 	private void UpdateFirstKnobSetting()
 	{
-		GaldaRioModule module = (GaldaRioModule)(GaldaRio.GetApp().Module);
+		GaldaRioModule module = GaldaRio.GetApp().Module;
 		GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
 		Type stringType = typeof(Resources.Translation.Strings);
 
@@ -2043,7 +2043,7 @@ namespace RaltaLia.Instruments.GaldaRio
 	private void UpdateSecondKnobSetting()
 	{
 		
-		GaldaRioModule module = (GaldaRioModule)(GaldaRio.GetApp().Module);
+		GaldaRioModule module = GaldaRio.GetApp().Module;
 		GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
 		// The second knob is never shown by this class.
 		mForm.GeneratorCtrlGraphicPanel.SecondKnobGrpBox.Hide();
