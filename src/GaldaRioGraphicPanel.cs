@@ -228,8 +228,6 @@ namespace RaltaLia.Instruments.GaldaRio
             // The type is read on the calling thread before any marshalling, so the settings
             // object is reached from whichever thread delivers the frame.
             LVEmsGeneratorCtrl.FunctionType generatorCtrlType = (LVEmsGeneratorCtrl.FunctionType)moduleForm.SettingsGeneratorCtrl["GeneratorCtrlType"].Value;
-            LVModule module = GaldaRio.GetApp().Module;
-            GaldaRioModuleForm currentModuleForm = (GaldaRioModuleForm)module.ModuleForm;
             // Frames can arrive off the UI thread. The call re-enters itself through Invoke so
             // that the LED visibility and the sums below are only touched on the UI thread.
             if (this.InvokeRequired)
@@ -332,8 +330,6 @@ namespace RaltaLia.Instruments.GaldaRio
         /// </summary>
         public void UpdateKnobsAndMetersPosition()
         {
-
-            LVEmsGeneratorCtrl.FunctionType generatorCtrlType = (LVEmsGeneratorCtrl.FunctionType)moduleForm.SettingsGeneratorCtrl["GeneratorCtrlType"].Value;
             int visible = 12;
             // The first knob box is never moved. It keeps its designer position of 12, so only its
             // width is counted here.
@@ -437,7 +433,7 @@ namespace RaltaLia.Instruments.GaldaRio
                 case LVEmsGeneratorCtrl.FunctionType.PGenH: //PGen - H (station H)
                     // For all four listed types the knob position is written straight into the
                     // FiringAngle setting. Any other type ignores the knob.
-                    moduleForm.SettingsGeneratorCtrl["FiringAngle"].Value = (float)firstKnobButton.Value;
+                    moduleForm.SettingsGeneratorCtrl["FiringAngle"].Value = firstKnobButton.Value;
                     break;
 
             }
@@ -445,8 +441,7 @@ namespace RaltaLia.Instruments.GaldaRio
 
         private void OnSecondKnobButtonMovement(KnobButtonEventArgs e)
 		{
-            // The knob's movement reads the type but changes no setting.
-            LVEmsGeneratorCtrl.FunctionType generatorCtrlType = (LVEmsGeneratorCtrl.FunctionType)moduleForm.SettingsGeneratorCtrl["GeneratorCtrlType"].Value;
+            // The second knob changes no setting.
         }
 
 		#endregion
@@ -480,7 +475,6 @@ namespace RaltaLia.Instruments.GaldaRio
         private void OnSettingsChanged(object obj, SettingEventArgs args)
         {
             GaldaRio mGaldaRio = (GaldaRio)GaldaRio.GetApp(typeof(GaldaRio));
-            LVEmsGeneratorCtrl.FunctionType generatorCtrlType = (LVEmsGeneratorCtrl.FunctionType)moduleForm.SettingsGeneratorCtrl["GeneratorCtrlType"].Value;
             // A type or mode change rebuilds the meter set and resends the data-table settings. A
             // StartStop change only mirrors the setting onto the checkbox, so the button follows
             // the setting even when the change comes from elsewhere.

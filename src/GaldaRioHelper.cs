@@ -49,10 +49,9 @@ namespace RaltaLia.Instruments.GaldaRio
             mainForm.Location = generatorCtrlDeserialize.WindowLocation;
             mainForm.Size = generatorCtrlDeserialize.WindowSize;
 
-            GaldaRioSettings generatorCtrlSettings = settings;
             // Settings are written under a lock on the settings object so no other thread sees a
             // half-restored set.
-            lock (generatorCtrlSettings)
+            lock (settings)
             {
                 // Integers saved in the record are cast back to their enum types; a stored number
                 // with no matching member is still assigned without an error.

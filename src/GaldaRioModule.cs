@@ -236,12 +236,6 @@ namespace RaltaLia.Instruments.GaldaRio
                     {
                         float[] output;
                         generatorCtrl8960DataScada = (GaldaRio8960DataScada)aData[0];
-                        LVModule module = GaldaRio.GetApp().Module;
-                        RaltaLia.AcqInterfaces.IFactory factory = module.AcqFactory;
-                        RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController daiController =
-                            (RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController)factory.GetMultiInstanceOf(
-                            typeof(RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController), 0);
-
                         output = generatorCtrl8960DataScada.GetAllData();
                         ((GaldaRioModuleForm) ModuleForm).Update8960DataScada(output);
                     }

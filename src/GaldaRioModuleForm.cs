@@ -410,9 +410,6 @@ namespace RaltaLia.Instruments.GaldaRio
         /// </summary>
         public void GetTableData(ref ArrayList data)
         {
-            LVModule module           = GaldaRio.GetApp().Module;
-            string   instrument       = GaldaRio.GetApp().GetType().Name;
-            LVRecordData column  = new LVRecordData();
             String       format;
             RaltaLia.Windows.Forms.Meter        meter;
 

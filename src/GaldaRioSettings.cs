@@ -1408,9 +1408,6 @@ namespace RaltaLia.Instruments.GaldaRio
 	{
 		GaldaRioModule module = GaldaRio.GetApp().Module;
 		GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
-		IFactory factory = module.AcqFactory;
-		IEmsDaiController controller = 
-			(IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), module9063Index);
 
 		// The changed value goes to the controller first, and only then are the interface side
 		// effects below applied.
@@ -1521,10 +1518,6 @@ namespace RaltaLia.Instruments.GaldaRio
 	{
 		GaldaRioModule module = GaldaRio.GetApp().Module;
 		GaldaRioModuleForm mForm = (GaldaRioModuleForm)(module.ModuleForm);
-		IFactory factory = module.AcqFactory;
-		IEmsDaiController controller = 
-			(IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), 
-			module9063Index);
 
 		#region Hide visible controls
 
