@@ -212,8 +212,8 @@ namespace RaltaLia.Instruments.GaldaRio
         {
             if (SavingState != null)
             {
-                GaldaRio SoftGenerator = GaldaRio.GetApp();
-                GaldaRioModule module = SoftGenerator.Module;
+                GaldaRio thisApp = GaldaRio.GetApp();
+                GaldaRioModule module = thisApp.Module;
 
                 GaldaRioSettings GeneratorCtrlSettings = ((GaldaRioModuleForm)module.ModuleForm).SettingsGeneratorCtrl;
 

@@ -330,22 +330,22 @@ namespace RaltaLia.Instruments.GaldaRio
         /// </summary>
         public void UpdateKnobsAndMetersPosition()
         {
-            int visible = 12;
+            int left = 12;
             // The first knob box is never moved. It keeps its designer position of 12, so only its
             // width is counted here.
             if (firstKnobGrpBox.Visible)
             {
-                visible = visible + 111;
+                left = left + 111;
             }
             if (secondKnobGrpBox.Visible)
             {
-                secondKnobGrpBox.Left = visible;
-                visible = visible + 111;
+                secondKnobGrpBox.Left = left;
+                left = left + 111;
             }
-            labelStartStop.Left = visible - 6;
-            buttonStartStop.Left = visible + 8;
-            visible = visible + 70;
-            ledsGroupBox.Left = visible;
+            labelStartStop.Left = left - 6;
+            buttonStartStop.Left = left + 8;
+            left = left + 70;
+            ledsGroupBox.Left = left;
             // Each label is centred over its Off picture: picture left + half the picture width -
             // half the label width. Because the labels are AutoSize, this has to be redone after
             // the text changes width.
@@ -357,8 +357,8 @@ namespace RaltaLia.Instruments.GaldaRio
             labelLed6.Left = pictureBoxLed6Off.Left + pictureBoxLed6Off.Width / 2 - labelLed6.Width / 2;
             labelLed7.Left = pictureBoxLed7Off.Left + pictureBoxLed7Off.Width / 2 - labelLed7.Width / 2;
             labelLed8.Left = pictureBoxLed8Off.Left + pictureBoxLed8Off.Width / 2 - labelLed8.Width / 2;
-            visible = visible + ledsGroupBox.Width + 12;
-            metersGroupBox.Left = visible;
+            left = left + ledsGroupBox.Width + 12;
+            metersGroupBox.Left = left;
         }       
 		#endregion
 		#region Events
@@ -452,8 +452,8 @@ namespace RaltaLia.Instruments.GaldaRio
 		/// </summary>
 		private void OnButtonStartStop(object sender, EventArgs e)
 		{
-            StartStopStatus m = (StartStopStatus)moduleForm.SettingsGeneratorCtrl["StartStop"].Value;
-            switch (m)
+            StartStopStatus startStop = (StartStopStatus)moduleForm.SettingsGeneratorCtrl["StartStop"].Value;
+            switch (startStop)
             {
                 case StartStopStatus.Start:
                     moduleForm.SettingsGeneratorCtrl["StartStop"].Value = StartStopStatus.Stop;
@@ -474,7 +474,7 @@ namespace RaltaLia.Instruments.GaldaRio
      
         private void OnSettingsChanged(object obj, SettingEventArgs args)
         {
-            GaldaRio mGaldaRio = (GaldaRio)GaldaRio.GetApp(typeof(GaldaRio));
+            GaldaRio thisApp = (GaldaRio)GaldaRio.GetApp(typeof(GaldaRio));
             // A type or mode change rebuilds the meter set and resends the data-table settings. A
             // StartStop change only mirrors the setting onto the checkbox, so the button follows
             // the setting even when the change comes from elsewhere.
@@ -483,13 +483,13 @@ namespace RaltaLia.Instruments.GaldaRio
                 case "GeneratorCtrlType":
                     {
                         UpdateMeters();
-                        mGaldaRio.SendSettingsForDataTableChanged();
+                        thisApp.SendSettingsForDataTableChanged();
                     }
                     break;
                 case "ControlMode":
                     {
                         UpdateMeters();
-                        mGaldaRio.SendSettingsForDataTableChanged();
+                        thisApp.SendSettingsForDataTableChanged();
                     }
                     break;
                 case "StartStop":

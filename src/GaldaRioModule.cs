@@ -143,11 +143,11 @@ namespace RaltaLia.Instruments.GaldaRio
 
         protected IAcqDataProvider InitializeData()
         {
-            GaldaRio module = (GaldaRio)LVApp.GetApp(typeof(GaldaRio));
+            GaldaRio thisApp = (GaldaRio)LVApp.GetApp(typeof(GaldaRio));
 
             LVBasicAcqDataProvider dataProvider =
 
-                (LVBasicAcqDataProvider)module.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider),
+                (LVBasicAcqDataProvider)thisApp.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider),
                                                                                module9063Index, null);
             // The provider receives GaldaRioData from the module selected by
             // SetModule9063Index. While that index is still -1, the value -1 is passed through
@@ -159,11 +159,11 @@ namespace RaltaLia.Instruments.GaldaRio
 
         protected IAcqDataProvider InitializeDataScada()
         {
-            GaldaRio module = (GaldaRio)LVApp.GetApp(typeof(GaldaRio));
+            GaldaRio thisApp = (GaldaRio)LVApp.GetApp(typeof(GaldaRio));
 
             LVBasicAcqDataProvider dataProvider =
 
-                (LVBasicAcqDataProvider)module.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider),
+                (LVBasicAcqDataProvider)thisApp.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider),
                                                                                module9063Index, null);
             // This uses the same module index as InitializeData but asks for the SCADA payload
             // type.
@@ -174,11 +174,11 @@ namespace RaltaLia.Instruments.GaldaRio
 
         protected IAcqDataProvider Initialize8960DataScada()
         {
-            GaldaRio module = (GaldaRio)LVApp.GetApp(typeof(GaldaRio));
+            GaldaRio thisApp = (GaldaRio)LVApp.GetApp(typeof(GaldaRio));
 
             LVBasicAcqDataProvider dataProvider =
 
-                (LVBasicAcqDataProvider)module.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider),
+                (LVBasicAcqDataProvider)thisApp.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider),
                                                                                0, null);
             // The 8960 provider is always bound to instance 0, regardless of module9063Index.
             dataProvider.InitDataReception(typeof(GaldaRio8960DataScada), 0, 1);

@@ -1211,10 +1211,10 @@ namespace RaltaLia.Instruments.GaldaRio
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelSerialNumber;
         private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanelMeters;
         private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
-        private System.Windows.Forms.MenuItem menuItem3;
+        private System.Windows.Forms.MenuItem viewZoomSeparatorMenu;
         private System.Windows.Forms.MenuItem menuZoomIn;
         private System.Windows.Forms.MenuItem menuZoomOut;
-        private System.Windows.Forms.MenuItem menuItem4;
+        private System.Windows.Forms.MenuItem viewRefreshSeparatorMenu;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelConnectState;
 
         /// <summary>
@@ -1261,10 +1261,10 @@ namespace RaltaLia.Instruments.GaldaRio
             this.settingsMenu = new System.Windows.Forms.MenuItem();
             this.contentsMenu = new System.Windows.Forms.MenuItem();
             this.viewMenu = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
+            this.viewZoomSeparatorMenu = new System.Windows.Forms.MenuItem();
             this.menuZoomIn = new System.Windows.Forms.MenuItem();
             this.menuZoomOut = new System.Windows.Forms.MenuItem();
-            this.menuItem4 = new System.Windows.Forms.MenuItem();
+            this.viewRefreshSeparatorMenu = new System.Windows.Forms.MenuItem();
             this.viewRefreshMenu = new System.Windows.Forms.MenuItem();
             this.viewContinuousRefreshMenu = new System.Windows.Forms.MenuItem();
             this.fileMenu = new System.Windows.Forms.MenuItem();
@@ -1317,19 +1317,19 @@ namespace RaltaLia.Instruments.GaldaRio
             this.viewMenu.Index = 1;
             this.viewMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.settingsMenu,
-            this.menuItem3,
+            this.viewZoomSeparatorMenu,
             this.menuZoomIn,
             this.menuZoomOut,
-            this.menuItem4,
+            this.viewRefreshSeparatorMenu,
             this.viewRefreshMenu,
             this.viewContinuousRefreshMenu});
             this.viewMenu.Text = "&View";
             this.languageProvider.SetTranslationID(this.viewMenu, "LKEY_112");
             // 
-            // menuItem3
+            // viewZoomSeparatorMenu
             // 
-            this.menuItem3.Index = 1;
-            this.menuItem3.Text = "-";
+            this.viewZoomSeparatorMenu.Index = 1;
+            this.viewZoomSeparatorMenu.Text = "-";
             // 
             // menuZoomIn
             // 
@@ -1347,10 +1347,10 @@ namespace RaltaLia.Instruments.GaldaRio
             this.menuZoomOut.Text = "Zoom-Out";
             this.languageProvider.SetTranslationID(this.menuZoomOut, "MenuZoomOut");
             // 
-            // menuItem4
+            // viewRefreshSeparatorMenu
             // 
-            this.menuItem4.Index = 4;
-            this.menuItem4.Text = "-";
+            this.viewRefreshSeparatorMenu.Index = 4;
+            this.viewRefreshSeparatorMenu.Text = "-";
             // 
             // viewRefreshMenu
             // 

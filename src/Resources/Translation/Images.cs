@@ -23,7 +23,7 @@ namespace RaltaLia.Instruments.GaldaRio.Resources.Translation
         /// Computed once when the class is first used; the trailing backslash lets the culture
         /// folder be joined without another separator.
         /// </summary>
-        static string entryAssemblyName = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\";
+        static string entryAssemblyFolder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\";
 
         #region Functions
         /// <summary>
@@ -44,7 +44,7 @@ namespace RaltaLia.Instruments.GaldaRio.Resources.Translation
             {
                 // Example: an executable in C:\App with a French UI resolves to
                 // C:\App\fr\GaldaRio.ExternalRes.dll.
-                return entryAssemblyName + Culture + res;
+                return entryAssemblyFolder + Culture + res;
             }
         }
 
@@ -66,7 +66,7 @@ namespace RaltaLia.Instruments.GaldaRio.Resources.Translation
                 {
                     // Falls back to the English folder only when the culture file is missing.
                     // Other load errors, or a missing English file, propagate to the caller.
-                    asm = Assembly.LoadFrom(entryAssemblyName + "en\\" + res);
+                    asm = Assembly.LoadFrom(entryAssemblyFolder + "en\\" + res);
                     Trace.WriteLine("GaldaRioImageRes: " + ex.ToString());
                 }
 
