@@ -29,7 +29,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 18 (and job 13's SavingState): closing, here from the SCADA view, stops the
+        /// Closing, here from the SCADA view, stops the
         /// generator control, writes every setting, closes the controller, sends the state to save
         /// and tells the host once; refreshing ends.
         /// </summary>

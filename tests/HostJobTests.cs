@@ -12,7 +12,7 @@ using Xunit;
 namespace RaltaLia.Instruments.GaldaRio.Tests
 {
     /// <summary>
-    /// Jobs 12-17: the host's calls through GaldaRioFactory.rem.
+    /// The host's calls through GaldaRioFactory.rem.
     /// </summary>
     [Collection(ProgramCollection.Name)]
     public class HostJobTests
@@ -25,7 +25,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 12: each column of GetTableSetting has its value at the same place in GetTableData.
+        /// Each column of GetTableSetting has its value at the same place in GetTableData.
         /// </summary>
         [Fact]
         public void DataTableColumnsAndValuesLineUp()
@@ -50,7 +50,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 13: the settings saved by the host (GetSettings) come back with SetSettings, with
+        /// The settings saved by the host (GetSettings) come back with SetSettings, with
         /// the window position.
         /// </summary>
         [Fact]
@@ -83,7 +83,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 14: without the generator-control package no function type is offered; with it
+        /// Without the generator-control package no function type is offered; with it
         /// every type is, and AVRSM is chosen.
         /// </summary>
         [Fact]
@@ -106,7 +106,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 15: the AC network sets the voltage and speed limits and defaults and resends both
+        /// The AC network sets the voltage and speed limits and defaults and resends both
         /// droops scaled for it.
         /// </summary>
         [Fact]
@@ -146,7 +146,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 16: the host's stop stops the generator control; reconnect stops it too and counts
+        /// The host's stop stops the generator control; reconnect stops it too and counts
         /// as a function change, so the range check asks the host for ranges again.
         /// </summary>
         [Fact]
@@ -179,7 +179,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 17: 8960 available or not (the switch to the SCADA view), DAI opened/closed,
+        /// 8960 available or not (the switch to the SCADA view), DAI opened/closed,
         /// connection state set and read, language, AskData.
         /// </summary>
         [Fact]

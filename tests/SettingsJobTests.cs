@@ -8,7 +8,7 @@ using Xunit;
 namespace RaltaLia.Instruments.GaldaRio.Tests
 {
     /// <summary>
-    /// Jobs 2–5 and 8: the settings the user edits, as the device and the window see them.
+    /// The settings the user edits, as the device and the window see them.
     /// </summary>
     [Collection(ProgramCollection.Name)]
     public class SettingsJobTests

@@ -21,7 +21,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 10: the diagram's buttons open the connections, AVR and speed-governor windows with
+        /// The diagram's buttons open the connections, AVR and speed-governor windows with
         /// the picture of the current type; the pictures follow the type; closing only hides.
         /// </summary>
         [Fact]
@@ -64,7 +64,7 @@ namespace RaltaLia.Instruments.GaldaRio.Tests
         }
 
         /// <summary>
-        /// Job 11 (and issues 6, 8): Show USR switches to the SCADA view, the SCADA readings and
+        /// Show USR switches to the SCADA view, the SCADA readings and
         /// the 8960 values reach the SCADA panel, the 8960 start/stop reaches its controller, the
         /// schematic opens, Show Nor switches back.
         /// </summary>

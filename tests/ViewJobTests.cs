@@ -9,7 +9,7 @@ using Xunit;
 namespace RaltaLia.Instruments.GaldaRio.Tests
 {
     /// <summary>
-    /// Jobs 6, 7 and 9: meters and LEDs, refresh, the View menu.
+    /// Meters and LEDs, refresh, the View menu.
     /// </summary>
     [Collection(ProgramCollection.Name)]
     public class ViewJobTests
